@@ -1,0 +1,90 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Clickable object that pays coins scaled by an upgrade level and charges a cost reduced by
+/// another item's level.
+/// </summary>
+[Serializable]
+public class ClickObject : MonoBehaviour
+{
+	public int UpgradeID;
+	public Vector2 IdAndPriseOfAlt;
+	private int Minus;
+	public int GiveResID;
+	private GameObject ClickO;
+	private Transform MagicanT;
+	private Animator AnimContr;
+	private int Cast;
+	private int GiveCoinsN;
+	private int RandomV;
+
+	public ClickObject()
+	{
+		Cast = 10;
+		RandomV = 1;
+	}
+
+	public virtual void Start()
+	{
+		// A negative price is clamped to 0.
+		if (!(IdAndPriseOfAlt.y >= (float)0))
+		{
+			IdAndPriseOfAlt.y = (float)0;
+		}
+		ClickO = gameObject;
+		MagicanT = ClickO.transform;
+		AnimContr = (Animator)GetComponent(typeof(Animator));
+	}
+
+	public virtual void Update()
+	{
+		if (Cast > 0)
+		{
+			Cast--;
+		}
+		// The cast animation is reset eight frames after a click, when the countdown from 10
+		// reaches 2.
+		if (AnimContr != null && Cast == 2)
+		{
+			AnimContr.SetInteger("Cast", 0);
+		}
+	}
+
+	public virtual void Click()
+	{
+		// Payout is upgrade level plus one, e.g. level 3 gives 4.
+		GiveCoinsN = (int)((float)GameStat.SimpleIngameItems[UpgradeID] * (float)1) + 1;
+		// Each level of item IdAndPriseOfAlt.x lowers the price by 100; e.g. price 250 at level 2
+		// gives -50, which always passes the check.
+		float DMinus = IdAndPriseOfAlt.y - (float)((float)GameStat.SimpleIngameItems[(int)IdAndPriseOfAlt.x] * 100);
+		Minus = (int)DMinus;
+		if (Minus <= GameStat.CoinsTotal[0])
+		{
+			FlNu();
+			CoinsHandler.GiveCoin(GiveCoinsN, GiveResID);
+			CoinsHandler.TakeCoin(Minus, 0);
+		}
+		else
+		{
+			// Not enough coins sets event 111 for other scripts to react to.
+			Connector.EventID = 111;
+		}
+		if (AnimContr != null)
+		{
+			RandomV = UnityEngine.Random.Range(1, 4);
+			AnimContr.SetInteger("Cast", RandomV);
+		}
+		Cast = 10;
+	}
+
+	public virtual void FlNu()
+	{
+		FlyingNumbers.ShowN(GiveCoinsN);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
