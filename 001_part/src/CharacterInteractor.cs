@@ -155,7 +155,7 @@ public class CharacterInteractor : MonoBehaviour
 				characterInteractor.MobTap();
 				if (GUI.Button(Buttons, RuntimeServices.op_Addition(RuntimeServices.op_Addition(UMLang.OpenT, "/"), UMLang.CloseT), LocalGUI) || Input.GetKeyDown(KeyCode.E))
 				{
-					hit.collider.SendMessage("LoadLevel");
+					hit.collider.SendMessage("LoadLocation");
 				}
 			}
 			if (ItemType == 8)

@@ -486,7 +486,7 @@ else
  {ObjectsDep[11].SetActive(false);}
  else
  {ObjectsDep[11].SetActive(true);}
- if (GameStat.MenState == 295662) {if (GameStat.CoinsTotal[0] > 5) {GameStat.Item[28] = 1; GameStat.CoinsTotal[0] = GameStat.CoinsTotal[0] - 5; 
+ if (GameStat.MenState == 295662) {if (GameStat.CoinsTotal[0] > 4) {GameStat.Item[28] = 1; GameStat.CoinsTotal[0] = GameStat.CoinsTotal[0] - 5; 
  UMMessageLine.ShowMsg("Find a suitable place for the beacon and you will not be lost in other worlds.", "Найдите подходящее место для маяка и вы не потеряетесь в чужих мирах.");} 
  else {UMMessageLine.ShowMsg("Not Enough of observations", "Не хватает наблюдений");} 
  GetItem(1);}

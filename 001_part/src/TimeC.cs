@@ -39,6 +39,7 @@ public class TimeC : MonoBehaviour {
 		//GetWorldVars
 		if(RenderSettings.sun != null)
 	    SunT = RenderSettings.sun.gameObject.transform;
+	    Sun = RenderSettings.sun;
 	    
 		// Sun pitch is 15 degrees per hour from 6:00. For example, 10:00 gives 60 degrees.
 		SunPos = (GameStat.CurHours-6)*15;
@@ -109,7 +110,6 @@ public class TimeC : MonoBehaviour {
 	//Redact Sun
 	if(Sun != null)
 	{
-	     // Sun is never assigned here, so this block runs only if it is set elsewhere.
 	     Sun.intensity = LightInt;
 		 SunT.rotation = Quaternion.Euler(SunPos, 0, 0);
 	}

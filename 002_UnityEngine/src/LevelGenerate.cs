@@ -445,12 +445,12 @@ public class LevelGenerate : MonoBehaviour {
 					// A non-zero X or Y on a filled line forces that line's type for cells in that
 					// row or column. RelevancePoints=4 then marks the candidate as accepted
 					// without checking sides.
-					if(FilledLines[Count[6]].X!=0 && RandomPoint.X==FilledLines[Count[6]].X)
+					if(FilledLines[Count[6]].X!=0 && rpx==FilledLines[Count[6]].X)
 					{
 						ChosenObject=FilledLines[Count[6]].TypeX;
 						RelevancePoints=4;
 					}
-					if(FilledLines[Count[6]].Y!=0 && RandomPoint.Z==FilledLines[Count[6]].Y)
+					if(FilledLines[Count[6]].Y!=0 && rpz==FilledLines[Count[6]].Y)
 					{
 						ChosenObject=FilledLines[Count[6]].TypeY;
 						RelevancePoints=4;
@@ -543,7 +543,7 @@ public class LevelGenerate : MonoBehaviour {
 		// size of GeneratedObjets.
 		if(RelevancePoints==4)
 		{
-			AddObject(TileObjectsGen[ChosenObject],RandomPoint.X,RandomPoint.Z,ChosenObject,ObjetsStandart[ChosenObject].Rotation);
+			AddObject(TileObjectsGen[ChosenObject],rpx,rpz,ChosenObject,ObjetsStandart[ChosenObject].Rotation);
 			if(GenZones[DetectedZone].GeneradedObj<100)
 			{
 				GenZones[DetectedZone].GeneradedObj++;

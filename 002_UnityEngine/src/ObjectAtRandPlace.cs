@@ -28,7 +28,7 @@ public class ObjectAtRandPlace : MonoBehaviour {
 
             if (PossibleObjects[AllIterations] == null) { AllIterations--; }
             else {
-                RandVal = Random.Range(0, PossiblePlaces.Length - 1);
+                RandVal = Random.Range(0, PossiblePlaces.Length);
                 // Each place index is used at most once. A null place is marked taken and the
                 // object draws again.
                 if (PlacedOfType[RandVal] == 0) {

@@ -1,0 +1,6 @@
+public enum AMd
+{
+	Right,
+	Left,
+	NotMoving
+}

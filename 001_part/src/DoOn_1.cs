@@ -1,0 +1,6 @@
+public enum DoOn_1
+{
+	ShowNextDialog,
+	MovePlayerTo,
+	LoadLevel
+}

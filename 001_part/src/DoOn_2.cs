@@ -1,0 +1,6 @@
+public enum DoOn_2
+{
+	ShowNextDialog,
+	MovePlayerTo,
+	LoadLevel
+}

@@ -1,0 +1,6 @@
+public enum DoOn_3
+{
+	ShowNextDialog,
+	MovePlayerTo,
+	LoadLevel
+}

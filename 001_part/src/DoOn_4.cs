@@ -1,0 +1,6 @@
+public enum DoOn_4
+{
+	ShowNextDialog,
+	MovePlayerTo,
+	LoadLevel
+}

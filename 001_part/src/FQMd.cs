@@ -1,0 +1,5 @@
+public enum FQMd
+{
+	AllOnce,
+	ConvAlways
+}

@@ -1,0 +1,6 @@
+public enum ItemT
+{
+	Sword,
+	Magic,
+	Pistol
+}

@@ -1,0 +1,6 @@
+public enum JoyM
+{
+	LeftJoy,
+	RightJoy,
+	RightPad
+}

@@ -1,0 +1,11 @@
+public enum Md
+{
+	Button,
+	Link,
+	LocalizedLink,
+	NewGame,
+	LoadScene,
+	SendMessage,
+	QuitApp,
+	Score
+}

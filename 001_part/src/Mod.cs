@@ -1,0 +1,5 @@
+public enum Mod
+{
+	ClickAndTag,
+	ClickAndMove
+}

@@ -1,0 +1,6 @@
+public enum ModeTal
+{
+	Normal,
+	CallFunction,
+	Device
+}

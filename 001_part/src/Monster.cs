@@ -1,0 +1,108 @@
+using UnityEngine;
+
+/// <summary>
+/// A monster (tagged Monster). It walks to the waypoint it was given and there asks that waypoint's
+/// WID for the next; with a WaypointScanner it walks to the points the scanner finds instead. Damage
+/// lowers HP; at 0 it stops and stays, and every quest scan counts it once as killed.
+/// </summary>
+[System.Serializable]
+public class Monster : MonoBehaviour
+{
+	public string[] MonsterName = new string[2];
+	public float HP = 100;
+	public float Speed = 2;
+	Transform Target;
+	CharacterController Controller;
+	WaypointScanner Scanner;
+
+	public virtual void Start()
+	{
+		Controller = (CharacterController)GetComponent(typeof(CharacterController));
+		Scanner = (WaypointScanner)GetComponent(typeof(WaypointScanner));
+		if (Scanner != null)
+		{
+			Scanner.StartScan();
+		}
+		else
+		{
+			// Without a scanner the walk starts at the nearest waypoint.
+			float Nearest = float.MaxValue;
+			foreach (GameObject Way in GameObject.FindGameObjectsWithTag("AdvansedWaypoint"))
+			{
+				if (Vector3.Distance(Way.transform.position, transform.position) < Nearest)
+				{
+					Nearest = Vector3.Distance(Way.transform.position, transform.position);
+					Target = Way.transform;
+				}
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (HP > 0 && Target != null)
+		{
+			Vector3 Way = Target.position - transform.position;
+			Way.y = 0;
+			if (Way.magnitude > 1)
+			{
+				transform.LookAt(transform.position + Way);
+				if (Controller != null)
+				{
+					Controller.SimpleMove(Way.normalized * Speed);
+				}
+				else
+				{
+					transform.position += Way.normalized * Speed * Time.deltaTime;
+				}
+			}
+			else
+			{
+				Arrive();
+			}
+		}
+	}
+
+	void Arrive()
+	{
+		// Target is cleared first: the waypoint answers at once with FindNextWaypoint.
+		AdvansedWaypoint Waypoint = (AdvansedWaypoint)Target.GetComponent(typeof(AdvansedWaypoint));
+		Target = null;
+		if (Waypoint != null)
+		{
+			Waypoint.WID(gameObject);
+		}
+		else if (Scanner != null)
+		{
+			Scanner.StartScan();
+		}
+	}
+
+	public virtual void TakeDamage(float Damage)
+	{
+		HP = HP - Damage;
+	}
+
+	public virtual float MonsterHPCheck()
+	{
+		return HP;
+	}
+
+	public virtual void MonsterCheck()
+	{
+		if (HP <= 0)
+		{
+			Connector.MonsterKilled++;
+		}
+	}
+
+	public virtual void FindNextWaypoint(GameObject Waypoint)
+	{
+		Target = Waypoint.transform;
+	}
+
+	public virtual void GetWaypoint(GameObject Point)
+	{
+		Target = Point.transform;
+	}
+}

@@ -1,0 +1,7 @@
+public enum Motion
+{
+	FlyAround,
+	Popup,
+	Rotation,
+	LookAtPlayer
+}

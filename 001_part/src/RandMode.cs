@@ -1,0 +1,5 @@
+public enum RandMode
+{
+	TimeToTime,
+	Once
+}

@@ -1,0 +1,5 @@
+public enum SaveMd
+{
+	Instatnt,
+	GameSave
+}

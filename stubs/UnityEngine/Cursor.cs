@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine, written for this build: the mouse cursor's lock.
+namespace UnityEngine
+{
+    public static class Cursor
+    {
+        public static CursorLockMode lockState;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SaveLoadTests : World
+    {
+        GameObject player;
+
+        void BuildScene(Scene scene, LoadSceneMode mode)
+        {
+            new GameObject("GameStat").AddComponent<GameStat>();
+            player = Thing("Player", Vector3.zero, "Player");
+            player.AddComponent<CharacterController>();
+            Make<Connector>("Connector");
+        }
+
+        [Fact]
+        public void SavedGameComesBackAfterRestart()
+        {
+            SceneManager.sceneLoaded += BuildScene;
+            GameStat.NewGame(1);
+            Engine.Frame();
+            Assert.Equal("Bunker", SceneManager.GetActiveScene().name);
+            Assert.Equal(1, PlayerPrefs.GetInt("SaveSlot"));
+            player.transform.position = new Vector3(3, 0, 4);
+            GameStat.mainQuest[2] = 5;
+            GameStat.Item[7] = 2;
+            GameStat.SaveGame();
+
+            Engine.Reset();
+            GameStat.ResetGame();
+            SceneManager.sceneLoaded += BuildScene;
+            GameStat.LoadGame();
+            Engine.Frames(2);
+
+            Assert.Equal("Bunker", SceneManager.GetActiveScene().name);
+            Assert.Equal(5, GameStat.mainQuest[2]);
+            Assert.Equal(2, GameStat.Item[7]);
+            Assert.Equal(new Vector3(3, 0, 4), player.transform.position);
+        }
+    }
+}
