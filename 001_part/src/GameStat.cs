@@ -120,7 +120,8 @@ public class GameStat : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Stores the active scene, the player's place, the characters and the run.
+	/// Stores the active scene, the player's place, the characters and the run, and tells every object
+	/// (CoinsHandler in GameSave mode keeps its gains until then).
 	/// </summary>
 	public static void SaveGame()
 	{
@@ -130,6 +131,7 @@ public class GameStat : MonoBehaviour
 			PlayerP = PlayerT.position;
 		}
 		NPCHandler.SaveCharacters();
+		Broadcast("SaveGame");
 		WriteRun();
 	}
 

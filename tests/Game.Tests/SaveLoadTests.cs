@@ -40,5 +40,16 @@ namespace Game.Tests
             Assert.Equal(2, GameStat.Item[7]);
             Assert.Equal(new Vector3(3, 0, 4), player.transform.position);
         }
+
+        [Fact]
+        public void OnlyTheAgentsRunTakesTheSaveSlot()
+        {
+            GameStat.NewGame(0);
+            Assert.Equal(0, GameStat.SaveSlot);
+            Assert.Equal(0, PlayerPrefs.GetInt("SaveSlot"));
+            GameStat.NewGame(1);
+            Assert.Equal(1, PlayerPrefs.GetInt("SaveSlot"));
+            Assert.Equal(1, PlayerPrefs.GetInt("PlayerRole"));
+        }
     }
 }
