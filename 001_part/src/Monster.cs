@@ -40,6 +40,11 @@ public class Monster : MonoBehaviour
 
 	public virtual void Update()
 	{
+		// The battle with this monster predicts the kill from its HP before the hit: kept current here.
+		if (TurnBasedBattle.MonsterObject == gameObject)
+		{
+			TurnBasedBattle.MonsterHP = HP;
+		}
 		if (HP > 0 && Target != null)
 		{
 			Vector3 Way = Target.position - transform.position;

@@ -1,0 +1,148 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MonsterTests : World
+    {
+        static AdvansedWaypoint Waypoint(Vector3 at)
+        {
+            GameObject way = Thing("Way", at, "AdvansedWaypoint");
+            new GameObject("Cube").transform.parent = way.transform;
+            return way.AddComponent<AdvansedWaypoint>();
+        }
+
+        static void Battle(Monster foe, float hp)
+        {
+            Make<FlyingNumbers>("Numbers");
+            Make<TurnBasedBattle>("Battle", b => b.WeaponID[0] = 3);
+            TurnBasedBattle.MonsterName = "Rat";
+            TurnBasedBattle.MonsterDamage = 10;
+            TurnBasedBattle.MonsterStartHP = TurnBasedBattle.MonsterHP = foe.HP = hp;
+            TurnBasedBattle.MonsterObject = foe.gameObject;
+            TurnBasedBattle.AttackModifer = 1;
+            TurnBasedBattle.TimerCon = 0;
+            GameStat.Turn = 1;
+        }
+
+        static void UntilPlayerTurn()
+        {
+            for (int i = 0; i < 100 && GameStat.Turn != 3 && GameStat.Turn != 0; i++)
+            {
+                Engine.Frame();
+            }
+        }
+
+        [Fact]
+        public void MonstersSpawnAwayFromThePlayerWithinTheLimitAndWalkTheWaypoints()
+        {
+            GameObject player = Thing("Player", new Vector3(0, 0, -12), "Player");
+            Make<GameStat>("GameStat", g => g.MaxMonstersOnLevel = 1);
+            AdvansedWaypoint a = Waypoint(Vector3.zero), b = Waypoint(new Vector3(10, 0, 0));
+            a.WaypointToMove_1 = b.gameObject;
+            b.WaypointToMove_1 = a.gameObject;
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            GameObject rat = Thing("Rat", Vector3.zero, "Monster");
+            rat.transform.parent = prefabs.transform;
+            rat.AddComponent<Monster>().Speed = 6;
+            Respavner spawner = Make<Respavner>("Spawner", r => { r.Monster = rat; r.MinDistance = 5; r.transform.position = new Vector3(0, 0, -10); });
+            new GameObject("Cube").transform.parent = spawner.transform;
+            Engine.Frames(5);
+            Assert.Empty(GameObject.FindGameObjectsWithTag("Monster"));
+
+            player.transform.position = new Vector3(0, 0, -30);
+            Engine.Frames(2);
+            Transform monster = GameObject.FindWithTag("Monster").transform;
+            bool reachedA = false, thenB = false;
+            for (int i = 0; i < 400 && !thenB; i++)
+            {
+                Engine.Frame();
+                reachedA |= Vector3.Distance(monster.position, a.transform.position) <= 1.1f;
+                thenB = reachedA && Vector3.Distance(monster.position, b.transform.position) <= 1.1f;
+            }
+            Assert.True(thenB);
+            Assert.Single(GameObject.FindGameObjectsWithTag("Monster"));
+
+            monster.SendMessage("TakeDamage", 100);
+            Vector3 fell = monster.position;
+            Engine.Frames(30);
+            Assert.Equal(fell, monster.position);
+        }
+
+        [Fact]
+        public void ScannerSendsTheMonsterToAGroundPointInRange()
+        {
+            Thing("Floor", new Vector3(0, -0.5f, 0)).AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+            Monster rat = Make<Monster>("Rat", m =>
+            {
+                m.Speed = 6;
+                m.gameObject.AddComponent<CharacterController>();
+                WaypointScanner scanner = m.gameObject.AddComponent<WaypointScanner>();
+                scanner.Range = 10;
+                scanner.Rooted = true;
+            });
+            Engine.Frames(120);
+            Vector3 at = rat.transform.position;
+            at.y = 0;
+            Assert.InRange(at.magnitude, 1, 15);
+        }
+
+        [Fact]
+        public void MonsterHitsThenThePlayerAttacksByButton()
+        {
+            Monster rat = Make<Monster>("Rat");
+            Battle(rat, 100);
+            UntilPlayerTurn();
+            Assert.Equal(3, GameStat.Turn);
+            Assert.InRange(GameStat.PlayerHP, 90, 95);
+            Assert.True(Shows(" - " + (100 - GameStat.PlayerHP) + " HP"));
+            ClickOn("1. Attack x1");
+            Engine.Frames(2);
+            Assert.True(Shows(FlyingNumbers.Shown));
+            Assert.Equal(FlyingNumbers.Shown == "miss" ? 100 : 100 - int.Parse(FlyingNumbers.Shown), rat.HP);
+            Assert.Equal(1, GameStat.Turn);
+        }
+
+        [Fact]
+        public void ConcentrateCostsTenManaAndTheKnifeNeedsItsItem()
+        {
+            Battle(Make<Monster>("Rat"), 100);
+            GameStat.PlayerMP = 20;
+            UntilPlayerTurn();
+            Assert.False(Shows("3. Knife"));
+            ClickOn("2. Concentrate");
+            Engine.Frames(2);
+            Assert.Equal(10, GameStat.PlayerMP);
+            Assert.True(Shows("1. Attack x2"));
+            Assert.False(Shows("2. Concentrate"));
+            GameStat.Item[3] = 1;
+            Engine.Frame();
+            Assert.True(Shows("3. Knife"));
+        }
+
+        [Fact]
+        public void FightEndsWhenThePlayerWouldDieOrTheMonsterDies()
+        {
+            Monster rat = Make<Monster>("Rat");
+            Battle(rat, 30);
+            GameStat.PlayerHP = 10;
+            UntilPlayerTurn();
+            Assert.Equal(0, GameStat.Turn);
+            Assert.InRange(GameStat.PlayerHP, 0, 5);
+
+            GameStat.PlayerHP = 1000;
+            GameStat.Turn = 1;
+            for (int i = 0; i < 3000 && rat.HP > 0; i++)
+            {
+                if (GameStat.Turn == 3)
+                {
+                    Engine.Tap(KeyCode.Alpha1);
+                }
+                Engine.Frame();
+            }
+            Assert.True(rat.HP <= 0);
+            Assert.Equal(0, GameStat.Turn);
+        }
+    }
+}
