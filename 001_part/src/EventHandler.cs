@@ -124,7 +124,7 @@ public virtual void Update()
  {GameStat.NewGame(0); GameStat.LastEnteredDoor = 4;}
 
  // Store purchases are skipped when TargPlatform is 2. The request code then stays set.
- if (GameStat.MenState == 42000001 && GameStat.TargPlatform != 2) {GameStat.MenState = 0; ButtionsCl[3].SendMessage("BuyNonConsumable", 0);}
+ if (GameStat.MenState == 42000001 && GameStat.TargPlatform != 2) {GameStat.MenState = 0; ButtionsCl[3].SendMessage("BuyNonConsumable", (object)0);}
  if (GameStat.MenState == 42000002 && GameStat.TargPlatform != 2) {GameStat.MenState = 0; ButtionsCl[3].SendMessage("BuyNonConsumable", 1);}
 
  if (GameStat.CoinsTotal[2] == 0) 
@@ -265,7 +265,7 @@ else
  ObjectsDep[2].SetActive(false);
  }
 
-  if (GameStat.MenState == 4657941 && GameStat.TargPlatform != 2) {ButtionsCl[3].SendMessage("BuyConsumable", 0);
+  if (GameStat.MenState == 4657941 && GameStat.TargPlatform != 2) {ButtionsCl[3].SendMessage("BuyConsumable", (object)0);
  GameStat.MenState = 0;}
  // Spends one respawn, persists the new count, then reloads the last save in place of ending the
  // run.

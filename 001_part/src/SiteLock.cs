@@ -50,7 +50,7 @@ public class SiteLock : MonoBehaviour {
             for(; CountA >-1;CountA--)
             {
                   
-                if(AdressLineSplit[CountA] == AllowedSites[Count])
+                if(AdressLineSplit[CountA] == AllowedSites[Count] && AllowedSites[Count] != "")
                 {
                     Unlock();
                 }

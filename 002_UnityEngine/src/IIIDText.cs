@@ -8,6 +8,12 @@ public class IIIDText : MonoBehaviour {
     GameObject ThisObject;
     string ThisText;
 
+    // Refresh can come before Start, while the object is only briefly active.
+    void Awake()
+    {
+        ThisObject = gameObject;
+    }
+
     // Use this for initialization
     void Start()
     {
