@@ -10,10 +10,5 @@ namespace UnityEngine
         {
             isPlaying = clip != null;
         }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
     }
 }

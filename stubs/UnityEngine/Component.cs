@@ -39,11 +39,6 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return owner.GetComponentInChildren<T>();
-        }
-
         public void SendMessage(string methodName)
         {
             owner.SendMessage(methodName);

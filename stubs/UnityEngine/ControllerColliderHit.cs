@@ -3,9 +3,9 @@ namespace UnityEngine
 {
     public class ControllerColliderHit
     {
-        public CharacterController controller { get; internal set; }
-        public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public Vector3 moveDirection { get; internal set; }
+        public CharacterController controller { get; }
+        public Collider collider { get; }
+        public Vector3 point { get; }
+        public Vector3 moveDirection { get; }
     }
 }

@@ -25,11 +25,6 @@ namespace UnityEngine
             return Engine.keysDown.Contains(key);
         }
 
-        public static bool GetKeyDown(string name)
-        {
-            return GetKeyDown(Key(name));
-        }
-
         public static int touchCount
         {
             get { return Engine.touches.Count; }

@@ -6,7 +6,6 @@ namespace UnityEngine
         public const float PI = (float)System.Math.PI;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public const float Epsilon = float.Epsilon;
 
         public static float Lerp(float a, float b, float t)
         {
@@ -49,27 +48,12 @@ namespace UnityEngine
             return System.Math.Abs(f);
         }
 
-        public static int Abs(int value)
-        {
-            return System.Math.Abs(value);
-        }
-
         public static float Min(float a, float b)
         {
             return a < b ? a : b;
         }
 
-        public static int Min(int a, int b)
-        {
-            return a < b ? a : b;
-        }
-
         public static float Max(float a, float b)
-        {
-            return a > b ? a : b;
-        }
-
-        public static int Max(int a, int b)
         {
             return a > b ? a : b;
         }
@@ -94,50 +78,14 @@ namespace UnityEngine
             return (int)System.Math.Ceiling(f);
         }
 
-        public static float Sqrt(float f)
-        {
-            return (float)System.Math.Sqrt(f);
-        }
-
-        public static float Sin(float f)
-        {
-            return (float)System.Math.Sin(f);
-        }
-
-        public static float Cos(float f)
-        {
-            return (float)System.Math.Cos(f);
-        }
-
         public static float Tan(float f)
         {
             return (float)System.Math.Tan(f);
         }
 
-        public static float Atan2(float y, float x)
-        {
-            return (float)System.Math.Atan2(y, x);
-        }
-
         public static float Acos(float f)
         {
             return (float)System.Math.Acos(f);
-        }
-
-        public static float Asin(float f)
-        {
-            return (float)System.Math.Asin(f);
-        }
-
-        public static bool Approximately(float a, float b)
-        {
-            float scale = Max(Abs(a), Abs(b));
-            return Abs(b - a) < Max(1e-6f * scale, Epsilon * 8f);
-        }
-
-        public static float Sign(float f)
-        {
-            return f >= 0f ? 1f : -1f;
         }
     }
 }

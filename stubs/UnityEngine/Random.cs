@@ -8,13 +8,7 @@ namespace UnityEngine
 
         public static int seed
         {
-            get { return s_Seed; }
             set { InitState(value); }
-        }
-
-        public static float value
-        {
-            get { return (float)s_Rng.NextDouble(); }
         }
 
         public static void InitState(int seed)

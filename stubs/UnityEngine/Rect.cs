@@ -21,45 +21,6 @@ namespace UnityEngine
         public float x
         {
             get { return m_x; }
-            set { m_x = value; }
-        }
-
-        public float y
-        {
-            get { return m_y; }
-            set { m_y = value; }
-        }
-
-        public float width
-        {
-            get { return m_width; }
-            set { m_width = value; }
-        }
-
-        public float height
-        {
-            get { return m_height; }
-            set { m_height = value; }
-        }
-
-        public float xMin
-        {
-            get { return m_x; }
-        }
-
-        public float yMin
-        {
-            get { return m_y; }
-        }
-
-        public float xMax
-        {
-            get { return m_x + m_width; }
-        }
-
-        public float yMax
-        {
-            get { return m_y + m_height; }
         }
 
         public Vector2 center
@@ -74,11 +35,6 @@ namespace UnityEngine
             float top = System.Math.Min(m_y, m_y + m_height);
             float bottom = System.Math.Max(m_y, m_y + m_height);
             return point.x >= left && point.x < right && point.y >= top && point.y < bottom;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
         }
 
         public override string ToString()

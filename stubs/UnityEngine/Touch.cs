@@ -4,7 +4,7 @@ namespace UnityEngine
     public struct Touch
     {
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
+        public Vector2 deltaPosition { get; }
         public TouchPhase phase { get; set; }
         public int fingerId { get; set; }
     }

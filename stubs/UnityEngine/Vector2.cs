@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, written for this build: a 2D vector struct.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -13,26 +12,6 @@ namespace UnityEngine
         {
             this.x = x;
             this.y = y;
-        }
-
-        public static Vector2 zero
-        {
-            get { return new Vector2(0f, 0f); }
-        }
-
-        public static Vector2 operator +(Vector2 a, Vector2 b)
-        {
-            return new Vector2(a.x + b.x, a.y + b.y);
-        }
-
-        public static Vector2 operator -(Vector2 a, Vector2 b)
-        {
-            return new Vector2(a.x - b.x, a.y - b.y);
-        }
-
-        public static Vector2 operator *(Vector2 a, float d)
-        {
-            return new Vector2(a.x * d, a.y * d);
         }
 
         public static bool operator ==(Vector2 a, Vector2 b)
@@ -50,11 +29,6 @@ namespace UnityEngine
             return new Vector3(v.x, v.y, 0f);
         }
 
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
-
         public bool Equals(Vector2 other)
         {
             return x.Equals(other.x) && y.Equals(other.y);
@@ -68,11 +42,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return HashCode.Combine(x, y);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
         }
     }
 }
