@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -93,23 +92,12 @@ namespace Game.Tests
         [Fact]
         public void PurchaseRequestsAreAnsweredUnpaid()
         {
-            TextWriter was = Console.Out;
-            StringWriter log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                GameStat.CurrentScene = "Men";
-                MenuTests.MenuEvents();
-                GameStat.MenState = 42000001;
-                Engine.Frame();
-                Assert.Contains("non-consumable product 0 not paid", log.ToString());
-                Assert.Equal(0, GameStat.MenState);
-                Assert.Equal(0, GameStat.ConstantItems[0]);
-            }
-            finally
-            {
-                Console.SetOut(was);
-            }
+            GameStat.CurrentScene = "Men";
+            MenuTests.MenuEvents();
+            GameStat.MenState = 42000001;
+            Assert.Contains("non-consumable product 0 not paid", Logged(Engine.Frame));
+            Assert.Equal(0, GameStat.MenState);
+            Assert.Equal(0, GameStat.ConstantItems[0]);
         }
     }
 }

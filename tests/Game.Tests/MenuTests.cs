@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -117,10 +116,7 @@ namespace Game.Tests
         [Fact]
         public void ButtonModesShowTheScoreOpenTheLinkAndLoadTheScene()
         {
-            TextWriter was = Console.Out;
-            StringWriter log = new StringWriter();
-            Console.SetOut(log);
-            try
+            string log = Logged(() =>
             {
                 Button("Score", 0, 0.1f, 0.4f, b => b.Mode = Md.Score);
                 Button("Site", 0, 0.3f, 0.4f, b => { b.Mode = Md.Link; b.HTTPOrScene = "https://example.org"; });
@@ -130,15 +126,11 @@ namespace Game.Tests
                 Assert.True(Shows("42"));
                 ClickOn("Site");
                 Engine.Frame();
-                Assert.Contains("OpenURL: https://example.org", log.ToString());
                 ClickOn("Play");
                 Engine.Frame();
                 Assert.Equal("Forest", Scene);
-            }
-            finally
-            {
-                Console.SetOut(was);
-            }
+            });
+            Assert.Contains("OpenURL: https://example.org", log);
         }
 
         [Fact]

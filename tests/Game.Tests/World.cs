@@ -59,6 +59,23 @@ namespace Game.Tests
             return go;
         }
 
+        // What the game wrote to the console while act ran.
+        protected static string Logged(Action act)
+        {
+            TextWriter was = Console.Out;
+            StringWriter log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                act();
+            }
+            finally
+            {
+                Console.SetOut(was);
+            }
+            return log.ToString();
+        }
+
         protected static bool Shows(string text)
         {
             return Engine.Drawn.Exists(i => i.Text == text);
