@@ -55,10 +55,10 @@ public class ClickObject : MonoBehaviour
 	public virtual void Click()
 	{
 		// Payout is upgrade level plus one, e.g. level 3 gives 4.
-		GiveCoinsN = (int)((float)GameStat.SimpleIngameItems[UpgradeID] * (float)1) + 1;
+		GiveCoinsN = (int)((float)CoinsHandler.Item[UpgradeID] * (float)1) + 1;
 		// Each level of item IdAndPriseOfAlt.x lowers the price by 100; e.g. price 250 at level 2
 		// gives -50, which always passes the check.
-		float DMinus = IdAndPriseOfAlt.y - (float)((float)GameStat.SimpleIngameItems[(int)IdAndPriseOfAlt.x] * 100);
+		float DMinus = IdAndPriseOfAlt.y - (float)((float)CoinsHandler.Item[(int)IdAndPriseOfAlt.x] * 100);
 		Minus = (int)DMinus;
 		if (Minus <= GameStat.CoinsTotal[0])
 		{

@@ -35,7 +35,7 @@ public class GameStat : MonoBehaviour
 	[NonSerialized]
 	public static int[] CoinsTotal = new int[6], CoinsToAdd = new int[6], Item = new int[50], ConstantItems = new int[10], UsableItems = new int[10], CurrScore = new int[5], TopScore = new int[5];
 	[NonSerialized]
-	public static int[] mainQuest = new int[30], sideQuest = new int[30], SimpleIngameItems = new int[50], Skills = new int[10], ItemStat = new int[50];
+	public static int[] mainQuest = new int[30], sideQuest = new int[30], Skills = new int[10], ItemStat = new int[50];
 	[NonSerialized]
 	public static bool[] ButtonPressed = new bool[5], ButtonHide = new bool[5];
 	static int Count;

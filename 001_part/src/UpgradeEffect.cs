@@ -39,7 +39,7 @@ public class UpgradeEffect : MonoBehaviour
 	{
 		// E.g. AddPerSec 5, level 4, modifier 0.5 gives 10 per second; the product is truncated
 		// toward zero.
-		RealAdd = (int)((float)AddPerSec * ((float)GameStat.SimpleIngameItems[UpgradeID] * LevelModifer));
+		RealAdd = (int)((float)AddPerSec * ((float)CoinsHandler.Item[UpgradeID] * LevelModifer));
 		if (SecCounter > (float)0)
 		{
 			SecCounter = SecCounter - (float)1 * Time.deltaTime;
@@ -65,7 +65,7 @@ public class UpgradeEffect : MonoBehaviour
 
 	public virtual void AddPoints()
 	{
-		if (GameStat.SimpleIngameItems[UpgradeID] > 0)
+		if (CoinsHandler.Item[UpgradeID] > 0)
 		{
 			CoinsHandler.GiveCoin(RealAdd, ResID);
 		}

@@ -41,20 +41,30 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ClicksPayUpgradesCostAndUpgradesPayEverySecond()
+        public void ClicksPayByTheBoughtUpgradeLevelAndUpgradesPayEverySecond()
         {
-            CoinsHandler.SaveModeS = 0;
-            GameStat.SimpleIngameItems[1] = 2;
+            Make<UMMessageLine>("Messages");
+            Make<CoinsHandler>("Coins", c => c.CantBuyUpgradeText = new[] { "Too poor", "Мало" });
             ClickObject rock = Make<ClickObject>("Rock", c => c.UpgradeID = 1);
-            ClickObject upgrade = Make<ClickObject>("Upgrade", c => { c.UpgradeID = 9; c.IdAndPriseOfAlt = new Vector2(9, 3); c.GiveResID = 2; });
             rock.SendMessage("Click");
-            Assert.Equal(3, GameStat.CoinsTotal[0]);
+            CoinsHandler.GiveCoin(4, 0);
+            CoinsHandler.BuyItem(1, 6, 0);
+            Engine.Frame();
+            Assert.True(Shows("Too poor"));
+            Assert.Equal(new[] { 5, 0 }, new[] { GameStat.CoinsTotal[0], CoinsHandler.Item[1] });
+            CoinsHandler.BuyItem(1, 5, 0);
+            rock.SendMessage("Click");
+            Assert.Equal(2, GameStat.CoinsTotal[0]);
+            Application.Quit();
+            Engine.Reset();
+            Make<CoinsHandler>("Coins");
+            ClickObject upgrade = Make<ClickObject>("Upgrade", c => { c.UpgradeID = 9; c.IdAndPriseOfAlt = new Vector2(1, 102); c.GiveResID = 2; });
             upgrade.SendMessage("Click");
             upgrade.SendMessage("Click");
-            Assert.Equal(new[] { 0, 1 }, new[] { GameStat.CoinsTotal[0], GameStat.CoinsTotal[2] });
+            Assert.Equal(new[] { 1, 0, 1 }, new[] { CoinsHandler.Item[1], GameStat.CoinsTotal[0], GameStat.CoinsTotal[2] });
             Make<UpgradeEffect>("Miner", u => { u.UpgradeID = 1; u.AddPerSec = 5; u.LevelModifer = 1; });
             Engine.Frames(90);
-            Assert.Equal(20f, PlayerPrefs.GetFloat("CoinsTotal"));
+            Assert.Equal(10f, PlayerPrefs.GetFloat("CoinsTotal"));
         }
 
         [Fact]
