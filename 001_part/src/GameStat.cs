@@ -114,6 +114,7 @@ public class GameStat : MonoBehaviour
 			SaveSlot = 1;
 			Save("SaveSlot", 1);
 			SavedSceneName = StartScene;
+			PlayerPrefs.DeleteKey("PlayerX");
 			WriteRun();
 		}
 		SceneManager.LoadScene(StartScene);
@@ -130,6 +131,9 @@ public class GameStat : MonoBehaviour
 		{
 			PlayerP = PlayerT.position;
 		}
+		Save("PlayerX", PlayerP.x);
+		Save("PlayerY", PlayerP.y);
+		Save("PlayerZ", PlayerP.z);
 		NPCHandler.SaveCharacters();
 		Broadcast("SaveGame");
 		WriteRun();
@@ -138,9 +142,6 @@ public class GameStat : MonoBehaviour
 	static void WriteRun()
 	{
 		PlayerPrefs.SetString("SavedScene", SavedSceneName);
-		Save("PlayerX", PlayerP.x);
-		Save("PlayerY", PlayerP.y);
-		Save("PlayerZ", PlayerP.z);
 		Save("PlayerHP", PlayerHP);
 		Save("PlayerMaxHP", PlayerMaxHP);
 		Save("PlayerMP", PlayerMP);
@@ -205,7 +206,8 @@ public class GameStat : MonoBehaviour
 		MenState = 0;
 		LastEnteredDoor = -1;
 		LastEnteredDunDoor = -1;
-		GoingToPlacePlayer = true;
+		// A run that was never saved has no place and goes on where its scene starts the player.
+		GoingToPlacePlayer = PlayerPrefs.HasKey("PlayerX");
 		SceneManager.LoadScene(SavedSceneName);
 	}
 

@@ -49,6 +49,13 @@ namespace UnityEngine
             store = new Store();
         }
 
+        public static void DeleteKey(string key)
+        {
+            Data.Ints.Remove(key);
+            Data.Floats.Remove(key);
+            Data.Strings.Remove(key);
+        }
+
         public static bool HasKey(string key)
         {
             return Data.Ints.ContainsKey(key) || Data.Floats.ContainsKey(key) || Data.Strings.ContainsKey(key);

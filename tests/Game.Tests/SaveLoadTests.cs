@@ -11,7 +11,7 @@ namespace Game.Tests
         void BuildScene(Scene scene, LoadSceneMode mode)
         {
             new GameObject("GameStat").AddComponent<GameStat>();
-            player = Thing("Player", Vector3.zero, "Player");
+            player = Thing("Player", new Vector3(1, 0, 2), "Player");
             player.AddComponent<CharacterController>();
             Make<Connector>("Connector");
         }
@@ -39,6 +39,25 @@ namespace Game.Tests
             Assert.Equal(5, GameStat.mainQuest[2]);
             Assert.Equal(2, GameStat.Item[7]);
             Assert.Equal(new Vector3(3, 0, 4), player.transform.position);
+        }
+
+        [Fact]
+        public void ANewRunContinuesWhereItStartedNotWhereAnEarlierRunWasSaved()
+        {
+            SceneManager.sceneLoaded += BuildScene;
+            GameStat.NewGame(1);
+            SceneManager.LoadScene("Forest");
+            Engine.Frame();
+            player.transform.position = new Vector3(-4, 0, 9);
+            GameStat.SaveGame();
+            GameStat.NewGame(1);
+            Engine.Frame();
+            SceneManager.LoadScene("Men");
+            Engine.Frame();
+            GameStat.LoadGame();
+            Engine.Frames(2);
+            Assert.Equal("Bunker", SceneManager.GetActiveScene().name);
+            Assert.Equal(new Vector3(1, 0, 2), player.transform.position);
         }
 
         [Fact]
