@@ -148,6 +148,15 @@ public class Connector : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A 3-D inventory button (Click3DHandler) calls this with the item's ID; Update and WItem use
+	/// the item.
+	/// </summary>
+	public virtual void SetPressedItemInInventory(int ItemID)
+	{
+		PressedItemInInventory = ItemID;
+	}
+
 	public virtual void Main()
 	{
 	}

@@ -41,6 +41,7 @@ public string[] 			LocationIsVisitedTxt= new string[2];
 				PlayerT = PlayerO.transform;
 				// Places the player at the door whose index was saved before the level change.
 				if(GameStat.LastEnteredDunDoor != -1)PlayerO.transform.position = AllVarps[GameStat.LastEnteredDunDoor].transform.position;
+				GameStat.LastEnteredDunDoor = -1;
 				}	
 		}else
 			{

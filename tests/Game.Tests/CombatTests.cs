@@ -120,7 +120,12 @@ namespace Game.Tests
         {
             GameObject bone = new GameObject("RightHand");
             Make<WItem>("Sword", w => { w.PlaceForItem = "RightHand"; w.ItemPrefab = new GameObject("Blade"); w.ItemID = 8; w.ItemType = ItemT.Sword; });
-            Connector.PressedItemInInventory = 8;
+            Make<Click3DHandler>("Sword button", b =>
+            {
+                b.CallObject = Make<Connector>("Connector", c => c.PlayerInScene = false).gameObject;
+                b.CallFunction = "SetPressedItemInInventory";
+                b.AddVal = 8;
+            }).SendMessage("Click");
             Engine.Frame();
             Assert.Equal(1, bone.transform.childCount);
             Assert.Equal(8, GameStat.WeaponInUse);

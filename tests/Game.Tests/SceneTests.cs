@@ -59,30 +59,40 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WarpZoneLoadsItsLevelAndThePlayerArrivesAtTheDoor()
+        public void WarpZoneLoadsItsLevelAndPlacesThePlayerOnlyOnThatArrival()
         {
             SceneManager.sceneLoaded += (scene, mode) =>
             {
                 Player();
-                if (scene.name == "Street")
+                bool street = scene.name == "Street";
+                Thing("Eye", Vector3.up, "MainCamera").AddComponent<Camera>();
+                Make<Connector>("Connector", c => c.ExitFromPrevLocation[street ? 1 : 2] = Thing("Gate", street ? new Vector3(-5, 0, 12) : new Vector3(7, 0, 3)));
+                Make<WarpZone>("Warp", w =>
                 {
-                    Make<WarpZone>("To the yard", w =>
-                    {
-                        w.LevelToLoad = "Yard";
-                        w.EntrNo = 2;
-                    }).transform.position = new Vector3(0, 0, 10);
-                }
-                else
+                    w.LevelToLoad = street ? "Yard" : "Street";
+                    w.EntrNo = 2;
+                }).transform.position = street ? new Vector3(0, 0, 10) : new Vector3(7, 0, 16);
+                Make<ReplyAndAnswers>("Reply", r =>
                 {
-                    Make<Connector>("Connector", c => c.ExitFromPrevLocation[2] = Thing("Gate", new Vector3(7, 0, 3)));
-                }
+                    r.StartThisReply = 100;
+                    r.ButtonName_1 = new[] { "Out", "Наружу" };
+                    r.DoAfter_1 = DoOn_1.LoadLevel;
+                    r.MoveToLocation[0] = "Street";
+                    r.MoveToLocationDoorID[0] = 1;
+                });
             };
             SceneManager.LoadScene("Street");
             Engine.Frames(3);
             player.transform.position = new Vector3(0, 0, 9);
-            Engine.Frames(2);
+            Engine.Frames(3);
             Assert.Equal("Yard", SceneManager.GetActiveScene().name);
-            Assert.Equal(new Vector3(7, 0, 3), player.transform.position);
+            Assert.Equal(new Vector3(7, 0, 16), player.transform.position);
+
+            GameStat.ConvState = 100;
+            Engine.Tap(KeyCode.Alpha1);
+            Engine.Frames(3);
+            Assert.Equal("Street", SceneManager.GetActiveScene().name);
+            Assert.Equal(new Vector3(-5, 0, 12), player.transform.position);
         }
 
         [Fact]
@@ -138,10 +148,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void InventoryItemsHealUpToMaxOrRestoreMana()
+        public void TappedInventoryButtonsHealUpToMaxOrRestoreMana()
         {
             Player();
-            Make<Connector>("Connector");
+            ClickToObject.ExeptionRect = new Rect[2];
+            Thing("Camera", new Vector3(0, 5, 0), "MainCamera").AddComponent<Camera>();
+            Make<ClickToObject>("Taps");
+            GameObject potion = Thing("Potion", new Vector3(0, 5, 2));
+            potion.AddComponent<BoxCollider>();
+            Click3DHandler button = potion.AddComponent<Click3DHandler>();
+            button.CallObject = Make<Connector>("Connector").gameObject;
+            button.CallFunction = "SetPressedItemInInventory";
             GameStat.PlayerHP = 60;
             GameStat.PlayerMP = 10;
             GameStat.Item[20] = 1;
@@ -149,8 +166,13 @@ namespace Game.Tests
             GameStat.Item[22] = 1;
             foreach (int item in new[] { 20, 20, 21, 22 })
             {
-                Connector.PressedItemInInventory = item;
-                Engine.Frame();
+                button.AddVal = item;
+                Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
+                Engine.Frames(2);
+                if (GameStat.Item[21] == 1)
+                {
+                    Assert.Equal(new[] { 85f, 0f }, new[] { GameStat.PlayerHP, GameStat.Item[20] });
+                }
             }
             Assert.Equal(100f, GameStat.PlayerHP);
             Assert.Equal(60f, GameStat.PlayerMP);
