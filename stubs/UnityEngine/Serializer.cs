@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, written for this build: fills and copies scripts' fields the way Unity's serializer does.
+// Stand-in for the Unity engine, written for this build: fills and copies the fields of scripts and engine components the way Unity's serializer does.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,7 +11,7 @@ namespace UnityEngine
 
         static IEnumerable<FieldInfo> Fields(Type type)
         {
-            for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+            for (Type t = type; t != null; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {

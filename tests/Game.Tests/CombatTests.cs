@@ -79,6 +79,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SpawnedMonsterKeepsItsPrefabsBodyAndTakesTheShotsAimedAtIt()
+        {
+            CharacterInteractor shooter = Shooter();
+            Make<GameStat>("GameStat", g => g.MaxMonstersOnLevel = 1);
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            GameObject zombie = Thing("Zombie", Vector3.zero, "Monster");
+            zombie.transform.parent = prefabs.transform;
+            zombie.AddComponent<Monster>();
+            BoxCollider body = zombie.AddComponent<BoxCollider>();
+            body.center = Vector3.up;
+            body.size = new Vector3(1, 2, 1);
+            CharacterController legs = zombie.AddComponent<CharacterController>();
+            legs.center = Vector3.up;
+            legs.radius = 0.3f;
+            Respavner spawner = Make<Respavner>("Spawner", r => { r.Monster = zombie; r.transform.position = new Vector3(0, 0, 20); });
+            new GameObject("Cube").transform.parent = spawner.transform;
+            Engine.Frames(2);
+            GameObject spawned = GameObject.FindWithTag("Monster");
+            shooter.Shoot(10);
+            Assert.Equal(90, spawned.GetComponent<Monster>().HP);
+            Assert.Equal(new Vector3(1, 2, 1), spawned.GetComponent<BoxCollider>().size);
+            Assert.Equal(0.3f, spawned.GetComponent<CharacterController>().radius);
+        }
+
+        [Fact]
         public void SwitchedToTheKnifeHitsOnlyWhatIsNear()
         {
             CharacterInteractor shooter = Shooter();
