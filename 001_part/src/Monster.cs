@@ -3,7 +3,9 @@ using UnityEngine;
 /// <summary>
 /// A monster (tagged Monster). It walks to the waypoint it was given and there asks that waypoint's
 /// WID for the next; with a WaypointScanner it walks to the points the scanner finds instead. Damage
-/// lowers HP; at 0 it stops and stays, and every quest scan counts it once as killed.
+/// lowers HP; at 0 it stops and stays, and every quest scan counts it once as killed. Once it reaches
+/// the player it hits it every HitInterval seconds, or, in a scene with a TurnBasedBattle, opens the
+/// battle once; a tap (Click3P) marks it for the player's attack.
 /// </summary>
 [System.Serializable]
 public class Monster : MonoBehaviour
@@ -11,6 +13,11 @@ public class Monster : MonoBehaviour
 	public string[] MonsterName = new string[2];
 	public float HP = 100;
 	public float Speed = 2;
+	public float Damage = 10;
+	const float Reach = 1.5f;
+	const float HitInterval = 1;
+	float HitTimer;
+	bool BattleStarted;
 	Transform Target;
 	CharacterController Controller;
 	WaypointScanner Scanner;
@@ -66,6 +73,41 @@ public class Monster : MonoBehaviour
 				Arrive();
 			}
 		}
+		if (HitTimer > 0)
+		{
+			HitTimer -= Time.deltaTime;
+		}
+		if (HP > 0 && GameStat.PlayerHP > 0 && GameStat.PlayerO != null && Vector3.Distance(GameStat.PlayerO.transform.position, transform.position) <= Reach)
+		{
+			AttackPlayer();
+		}
+	}
+
+	void AttackPlayer()
+	{
+		if (FindObjectsOfType(typeof(TurnBasedBattle)).Length > 0)
+		{
+			if (!BattleStarted && GameStat.Turn == 0)
+			{
+				BattleStarted = true;
+				TurnBasedBattle.MonsterObject = gameObject;
+				TurnBasedBattle.MonsterName = MonsterName[GameStat.Lang];
+				TurnBasedBattle.MonsterStartHP = HP;
+				TurnBasedBattle.MonsterHP = HP;
+				TurnBasedBattle.MonsterDamage = Damage;
+				GameStat.Turn = 1;
+			}
+		}
+		else if (HitTimer <= 0)
+		{
+			HitTimer = HitInterval;
+			GameStat.PlayerO.SendMessage("TakeDamage", Damage, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	public virtual void Click3P()
+	{
+		GameStat.AttackDetected = true;
 	}
 
 	void Arrive()

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A thing the player takes (tagged TakeItem or Item). The use ray or a tap sends Click: the item goes
-/// to the inventory, Modifer times Count rounded up, and the thing disappears.
+/// to the inventory, Modifer times Count rounded up, and the thing disappears. In point-and-click play a
+/// tap (Click3P) sends the player there to take it.
 /// </summary>
 [System.Serializable]
 public class TakeItem : MonoBehaviour
@@ -17,5 +18,10 @@ public class TakeItem : MonoBehaviour
 	{
 		InventoryUP.GiveItem(Mathf.CeilToInt(Count * Modifer), ItemID, ItemName[GameStat.Lang]);
 		gameObject.SetActive(false);
+	}
+
+	public virtual void Click3P()
+	{
+		GameStat.ClickDetected = true;
 	}
 }

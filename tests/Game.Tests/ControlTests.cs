@@ -56,15 +56,17 @@ namespace Game.Tests
         public void LongFallAndHitsHurtAndShowTheHitMask()
         {
             CharacterController body = Player(new Vector3(0, 10, 0));
-            FPSControl controls = Make<FPSControl>("Controls", f => f.DamageHitMask = new Texture2D(1, 1) { name = "Hit" });
+            body.gameObject.AddComponent<FPSControl>().DamageHitMask = new Texture2D(1, 1) { name = "Hit" };
+            Make<GameStat>("GameStat");
             Engine.Frames(120);
             Assert.Equal(0, body.transform.position.y);
             Assert.InRange(GameStat.PlayerHP, 60, 85);
             Assert.False(Shows("Hit"));
 
             float hp = GameStat.PlayerHP;
-            controls.SendMessage("TakeDamage", 10);
-            Engine.Frame();
+            Thing("Way", Vector3.zero, "AdvansedWaypoint");
+            Make<Monster>("Zombie", m => { m.Speed = 6; m.Damage = 10; m.transform.position = new Vector3(0, 0, 6); });
+            Engine.Frames(60);
             Assert.Equal(hp - 10, GameStat.PlayerHP);
             Assert.True(Shows("Hit"));
         }
@@ -104,30 +106,32 @@ namespace Game.Tests
         {
             CharacterController body = Player(Vector3.zero);
             Animator animator = body.gameObject.AddComponent<Animator>();
-            Transform waypoint = Thing("Waypoint", new Vector3(3, 0, 4)).transform;
+            Camera.main.transform.parent = body.transform;
+            Transform waypoint = Thing("Waypoint", new Vector3(0, 0, 4)).transform;
             PontAndClick walker = body.gameObject.AddComponent<PontAndClick>();
             walker.Speed = 3;
             walker.CurrWaypoint = waypoint;
             walker.DamageOnWeapon[0] = 25;
             Engine.Frames(240);
-            Assert.True(Vector3.Distance(body.transform.position, new Vector3(3, 0, 4)) < 0.5f);
+            Assert.True(Vector3.Distance(body.transform.position, new Vector3(0, 0, 4)) < 0.5f);
             Assert.Equal(0, animator.GetFloat("Speed"));
 
-            Vector3 ahead = body.transform.position + body.transform.forward * 0.8f + Vector3.up;
-            GameObject box = Thing("Box", ahead, "TakeItem");
-            box.transform.localScale = Vector3.one * 0.4f;
+            ClickToObject.ExeptionRect = new Rect[2];
+            Make<ClickToObject>("Taps", c => { c.Mode = Mod.ClickAndMove; c.MoveObject = waypoint; c.ClickDistance = 20; });
+            GameObject box = Thing("Box", new Vector3(0, 1.2f, 8), "TakeItem");
             box.AddComponent<BoxCollider>();
             box.AddComponent<TakeItem>().ItemID = 4;
-            GameStat.ClickDetected = true;
             Engine.Frame();
+            Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
+            Engine.Frames(240);
             Assert.Equal(1, GameStat.Item[4]);
             Assert.False(GameStat.ClickDetected);
 
-            GameObject zombie = Thing("Zombie", ahead, "Monster");
+            GameObject zombie = Thing("Zombie", new Vector3(0, 1.2f, 12), "Monster");
             zombie.AddComponent<BoxCollider>();
             Monster monster = zombie.AddComponent<Monster>();
-            GameStat.AttackDetected = true;
-            Engine.Frame();
+            Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
+            Engine.Frames(240);
             Assert.Equal(75, monster.HP);
             Assert.False(GameStat.AttackDetected);
         }

@@ -12,21 +12,21 @@ namespace Game.Tests
             return way.AddComponent<AdvansedWaypoint>();
         }
 
-        static void Battle(Monster foe, float hp)
+        // A battle scene with the player, and a rat that starts where it can reach the player.
+        static Monster Battle(float hp, float z = 1)
         {
+            Thing("Player", Vector3.zero, "Player");
+            Make<GameStat>("GameStat");
             Make<FlyingNumbers>("Numbers");
             Make<TurnBasedBattle>("Battle", b => b.WeaponID[0] = 3);
-            TurnBasedBattle.MonsterName = "Rat";
-            TurnBasedBattle.MonsterDamage = 10;
-            TurnBasedBattle.MonsterStartHP = TurnBasedBattle.MonsterHP = foe.HP = hp;
-            TurnBasedBattle.MonsterObject = foe.gameObject;
             TurnBasedBattle.AttackModifer = 1;
             TurnBasedBattle.TimerCon = 0;
-            GameStat.Turn = 1;
+            return Make<Monster>("Rat", m => { m.HP = hp; m.MonsterName[0] = "Rat"; m.transform.position = new Vector3(0, 0, z); });
         }
 
         static void UntilPlayerTurn()
         {
+            Engine.Frame();
             for (int i = 0; i < 100 && GameStat.Turn != 3 && GameStat.Turn != 0; i++)
             {
                 Engine.Frame();
@@ -91,8 +91,7 @@ namespace Game.Tests
         [Fact]
         public void MonsterHitsThenThePlayerAttacksByButton()
         {
-            Monster rat = Make<Monster>("Rat");
-            Battle(rat, 100);
+            Monster rat = Battle(100);
             UntilPlayerTurn();
             Assert.Equal(3, GameStat.Turn);
             Assert.InRange(GameStat.PlayerHP, 90, 95);
@@ -107,7 +106,7 @@ namespace Game.Tests
         [Fact]
         public void ConcentrateCostsTenManaAndTheKnifeNeedsItsItem()
         {
-            Battle(Make<Monster>("Rat"), 100);
+            Battle(100);
             GameStat.PlayerMP = 20;
             UntilPlayerTurn();
             Assert.False(Shows("3. Knife"));
@@ -122,26 +121,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FightEndsWhenThePlayerWouldDieOrTheMonsterDies()
+        public void MonsterThatWalksUpOpensTheBattleAndKeysFightItUntilItDies()
         {
-            Monster rat = Make<Monster>("Rat");
-            Battle(rat, 30);
-            GameStat.PlayerHP = 10;
-            UntilPlayerTurn();
-            Assert.Equal(0, GameStat.Turn);
-            Assert.InRange(GameStat.PlayerHP, 0, 5);
-
+            Monster rat = Battle(30, 8);
+            rat.Speed = 6;
+            Thing("Way", Vector3.zero, "AdvansedWaypoint");
             GameStat.PlayerHP = 1000;
-            GameStat.Turn = 1;
+            Engine.Frames(30);
+            Assert.Equal(0, GameStat.Turn);
+            Engine.Frames(90);
+            Assert.True(Shows("Rat " + UMLang.AttackYou));
             for (int i = 0; i < 3000 && rat.HP > 0; i++)
             {
                 if (GameStat.Turn == 3)
                 {
-                    Engine.Tap(KeyCode.Alpha1);
+                    Engine.Tap(i % 2 == 0 ? KeyCode.Alpha1 : KeyCode.Alpha3);
                 }
                 Engine.Frame();
             }
             Assert.True(rat.HP <= 0);
+            Assert.Equal(0, GameStat.Turn);
+            Assert.True(GameStat.PlayerHP < 1000);
+        }
+
+        [Fact]
+        public void FightEndsWhenThePlayerWouldDieAndTheMonsterDoesNotStartItAgain()
+        {
+            Battle(30);
+            GameStat.PlayerHP = 10;
+            UntilPlayerTurn();
+            Assert.Equal(0, GameStat.Turn);
+            Assert.InRange(GameStat.PlayerHP, 0, 5);
+            Engine.Frames(120);
             Assert.Equal(0, GameStat.Turn);
         }
     }
