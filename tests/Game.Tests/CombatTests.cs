@@ -181,13 +181,13 @@ namespace Game.Tests
             Destroyable barrel = Target<Destroyable>("Barrel", 7);
             barrel.HP = 5;
             barrel.DestrObject = new GameObject("Debris");
+            Monster biter = Make<Monster>("Biter", m => { m.Damage = 15; m.transform.position = Vector3.right; });
             Engine.Frame();
-
-            GameStat.PlayerO.SendMessage("TakeDamage", 15);
             Assert.Equal(85, GameStat.PlayerHP);
             res.Car = true;
-            GameStat.PlayerO.SendMessage("TakeDamage", 15);
+            Engine.Frames(90);
             Assert.Equal(85, GameStat.PlayerCarHP);
+            biter.gameObject.SetActive(false);
 
             shooter.SendMessage("Shoot", 10);
             Assert.Equal(70, monster.HP);
