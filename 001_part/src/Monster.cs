@@ -18,6 +18,7 @@ public class Monster : MonoBehaviour
 	const float HitInterval = 1;
 	float HitTimer;
 	bool BattleStarted;
+	bool InBattleScene;
 	Transform Target;
 	CharacterController Controller;
 	WaypointScanner Scanner;
@@ -26,6 +27,7 @@ public class Monster : MonoBehaviour
 	{
 		Controller = (CharacterController)GetComponent(typeof(CharacterController));
 		Scanner = (WaypointScanner)GetComponent(typeof(WaypointScanner));
+		InBattleScene = FindObjectsOfType(typeof(TurnBasedBattle)).Length > 0;
 		if (Scanner != null)
 		{
 			Scanner.StartScan();
@@ -85,7 +87,7 @@ public class Monster : MonoBehaviour
 
 	void AttackPlayer()
 	{
-		if (FindObjectsOfType(typeof(TurnBasedBattle)).Length > 0)
+		if (InBattleScene)
 		{
 			if (!BattleStarted && GameStat.Turn == 0)
 			{
