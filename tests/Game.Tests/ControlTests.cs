@@ -93,8 +93,7 @@ namespace Game.Tests
             Engine.Frames(3);
             Assert.False(GameStat.ButtonPressed[0]);
 
-            Engine.Touch(new Vector2(270, 270), TouchPhase.Ended, 0);
-            Engine.Frame();
+            Tap(270, 270);
             Assert.Equal(0, GameStat.JoyInputY);
             Engine.Tap(KeyCode.W);
             Engine.Frames(2);
@@ -122,7 +121,7 @@ namespace Game.Tests
             box.AddComponent<BoxCollider>();
             box.AddComponent<TakeItem>().ItemID = 4;
             Engine.Frame();
-            Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
+            Tap(960, 540);
             Engine.Frames(240);
             Assert.Equal(1, GameStat.Item[4]);
             Assert.False(GameStat.ClickDetected);
@@ -130,7 +129,7 @@ namespace Game.Tests
             GameObject zombie = Thing("Zombie", new Vector3(0, 1.2f, 12), "Monster");
             zombie.AddComponent<BoxCollider>();
             Monster monster = zombie.AddComponent<Monster>();
-            Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
+            Tap(960, 540);
             Engine.Frames(240);
             Assert.Equal(75, monster.HP);
             Assert.False(GameStat.AttackDetected);

@@ -13,12 +13,6 @@ namespace Game.Tests
             return box;
         }
 
-        static void Tap(float x, float y)
-        {
-            Engine.Touch(new Vector2(x, y), TouchPhase.Ended, 0);
-            Engine.Frame();
-        }
-
         [Fact]
         public void UseRayOffersTheActionAndTheButtonOrEActs()
         {

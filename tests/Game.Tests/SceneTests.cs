@@ -164,16 +164,17 @@ namespace Game.Tests
             GameStat.Item[20] = 1;
             GameStat.Item[21] = 1;
             GameStat.Item[22] = 1;
-            foreach (int item in new[] { 20, 20, 21, 22 })
+            void Press(int item)
             {
                 button.AddVal = item;
-                Engine.Touch(new Vector2(960, 540), TouchPhase.Ended, 0);
-                Engine.Frames(2);
-                if (GameStat.Item[21] == 1)
-                {
-                    Assert.Equal(new[] { 85f, 0f }, new[] { GameStat.PlayerHP, GameStat.Item[20] });
-                }
+                Tap(960, 540);
+                Engine.Frame();
             }
+            Press(20);
+            Assert.Equal(new[] { 85f, 0f }, new[] { GameStat.PlayerHP, GameStat.Item[20] });
+            Press(20);
+            Press(21);
+            Press(22);
             Assert.Equal(100f, GameStat.PlayerHP);
             Assert.Equal(60f, GameStat.PlayerMP);
             Assert.Equal(0, GameStat.Item[21]);

@@ -76,6 +76,13 @@ namespace Game.Tests
             return log.ToString();
         }
 
+        // A finished, motionless touch at (x, y), and the frame that sees it.
+        protected static void Tap(float x, float y)
+        {
+            Engine.Touch(new Vector2(x, y), TouchPhase.Ended, 0);
+            Engine.Frame();
+        }
+
         protected static bool Shows(string text)
         {
             return Engine.Drawn.Exists(i => i.Text == text);
