@@ -33,25 +33,25 @@ public	bool				EscapePoint;
 		if(WaypointToMove_1 == null && WaypointToMove_2 == null && WaypointToMove_3 == null && WaypointToMove_4 == null && !EscapePoint)
 		{
 		AdvWay 		= GameObject.FindGameObjectsWithTag("AdvansedWaypoint");
-		// Each pass stops one index higher (above -1, 0, 1, 2), and CheckClose nulls the chosen
-		// point, so the four passes return four different neighbours.
+		// Each pass scans every index, and CheckClose nulls the chosen point, so the four passes
+		// return four different neighbours.
 		PointsCount = AdvWay.Length -1; 
 		while(PointsCount > -1)
 				CheckClose();
 		WaypointToMove_1 = ClosestAdvWay;
 		DistToAdv = 1000;
 			PointsCount = AdvWay.Length -1; 
-		while(PointsCount > 0)
+		while(PointsCount > -1)
 				CheckClose();
 		WaypointToMove_2 = ClosestAdvWay;
 		DistToAdv = 1000;
 			PointsCount = AdvWay.Length -1; 
-		while(PointsCount > 1)
+		while(PointsCount > -1)
 				CheckClose();
 		WaypointToMove_3 = ClosestAdvWay;
 		DistToAdv = 1000;
 			PointsCount = AdvWay.Length -1; 
-		while(PointsCount > 2)
+		while(PointsCount > -1)
 				CheckClose();
 		WaypointToMove_4 = ClosestAdvWay;
 		
@@ -67,7 +67,7 @@ public	bool				EscapePoint;
  public virtual 	void WID(GameObject Monster){
 		var X= true;
 		// Range(1,5) gives 1 to 4; a missing link falls through to the next one, and 100 falls
-		// back to link 1.
+		// back to the first link that is set.
 		WayRandom =  Random.Range(1,5);
 		if(WaypointToMove_1 ==null && WaypointToMove_2 ==null && WaypointToMove_3 ==null && WaypointToMove_4 ==null)
 			{
@@ -92,7 +92,7 @@ public	bool				EscapePoint;
 						WayRandom =100;else
 							Monster.SendMessage("FindNextWaypoint",WaypointToMove_4);
 				if(WayRandom ==100)
-							Monster.SendMessage("FindNextWaypoint",WaypointToMove_1);
+							Monster.SendMessage("FindNextWaypoint",WaypointToMove_1 != null ? WaypointToMove_1 : WaypointToMove_2 != null ? WaypointToMove_2 : WaypointToMove_3);
 				} 
 					}		
  public virtual 	void CheckClose(){

@@ -132,8 +132,9 @@ public class CharacterInteractor : MonoBehaviour
 			if (ItemType == 1)
 			{
 				characterInteractor.MobTap();
-				// The E key triggers the same action as the on-screen button.
-				if (GUI.Button(Buttons, ButtonText, LocalGUI) || Input.GetKeyDown(KeyCode.E))
+				// The E key triggers the same action as the on-screen button, once a frame: OnGUI runs
+				// for every GUI event, and only one of them is the repaint.
+				if (GUI.Button(Buttons, ButtonText, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					if (hit.collider != null)
 					{
@@ -145,7 +146,7 @@ public class CharacterInteractor : MonoBehaviour
 			if (!AlternativeSave && ItemType == 6)
 			{
 				characterInteractor.MobTap();
-				if (GUI.Button(Buttons, UMLang.SaveGame, LocalGUI) || Input.GetKeyDown(KeyCode.E))
+				if (GUI.Button(Buttons, UMLang.SaveGame, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					GameStat.SaveGame();
 				}
@@ -153,17 +154,23 @@ public class CharacterInteractor : MonoBehaviour
 			if (ItemType == 7)
 			{
 				characterInteractor.MobTap();
-				if (GUI.Button(Buttons, RuntimeServices.op_Addition(RuntimeServices.op_Addition(UMLang.OpenT, "/"), UMLang.CloseT), LocalGUI) || Input.GetKeyDown(KeyCode.E))
+				if (GUI.Button(Buttons, RuntimeServices.op_Addition(RuntimeServices.op_Addition(UMLang.OpenT, "/"), UMLang.CloseT), LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
-					hit.collider.SendMessage("LoadLocation");
+					if (hit.collider != null)
+					{
+						hit.collider.SendMessage("LoadLocation");
+					}
 				}
 			}
 			if (ItemType == 8)
 			{
 				characterInteractor.MobTap();
-				if (GUI.Button(Buttons, UMLang.PushT, LocalGUI) || Input.GetKeyDown(KeyCode.E))
+				if (GUI.Button(Buttons, UMLang.PushT, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
-					hit.collider.SendMessage("Click", RayFwd, SendMessageOptions.DontRequireReceiver);
+					if (hit.collider != null)
+					{
+						hit.collider.SendMessage("Click", RayFwd, SendMessageOptions.DontRequireReceiver);
+					}
 				}
 			}
 		}

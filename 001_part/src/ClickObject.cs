@@ -56,10 +56,10 @@ public class ClickObject : MonoBehaviour
 	{
 		// Payout is upgrade level plus one, e.g. level 3 gives 4.
 		GiveCoinsN = (int)((float)CoinsHandler.Item[UpgradeID] * (float)1) + 1;
-		// Each level of item IdAndPriseOfAlt.x lowers the price by 100; e.g. price 250 at level 2
-		// gives -50, which always passes the check.
+		// Each level of item IdAndPriseOfAlt.x lowers the price by 100, down to 0; e.g. price 250 at
+		// level 3 is free.
 		float DMinus = IdAndPriseOfAlt.y - (float)((float)CoinsHandler.Item[(int)IdAndPriseOfAlt.x] * 100);
-		Minus = (int)DMinus;
+		Minus = (int)Mathf.Max(DMinus, 0);
 		if (Minus <= GameStat.CoinsTotal[0])
 		{
 			FlNu();

@@ -142,6 +142,8 @@ public Texture2D DamageHitMask;
 			}
 		}
 		
+		if(PlayerCtrl == null) {return;}
+		
 		if(Input.GetKey("w")){MoveInA (PlayerInitSpeed);}
 		if(Input.GetKey("w") && Input.GetKey(KeyCode.LeftShift)){MoveInA (PlayerInitSpeed*2);}
 		if(Input.GetKey("s")){MoveInA (-PlayerInitSpeed/2);}
@@ -263,8 +265,8 @@ public Texture2D DamageHitMask;
 		}
 		}
 		
-		// The overlays fade at 0.2 alpha per second, so a full mask lasts about 5 s and a hit mask
-		// about 2.5 s.
+		// The overlays fade at 0.2 alpha per second, counted at the repaint event only, so a full
+		// mask lasts about 5 s and a hit mask about 2.5 s.
 		if(ShowingMasc > 0)
 		{
 			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, ShowingMasc);
@@ -272,7 +274,7 @@ public Texture2D DamageHitMask;
 			{
 			GUI.DrawTexture(AllScreen,DamageMask);
 			}
-			ShowingMasc -= 0.2f * Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) {ShowingMasc -= 0.2f * Time.deltaTime;}
 		}
 		
 		if(ShowingHitMasc > 0)
@@ -282,7 +284,7 @@ public Texture2D DamageHitMask;
 			{
 			GUI.DrawTexture(AllScreen,DamageHitMask);
 			}
-			ShowingHitMasc -= 0.2f * Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) {ShowingHitMasc -= 0.2f * Time.deltaTime;}
 		}
 	}
 	

@@ -58,8 +58,8 @@ public	string[]		ItemName = new string[2];
 
  public virtual void DropItems(){
 	Rand = UnityEngine.Random.Range(0,100);
-	// Range(0,100) returns 0 to 99, so ChanseToDrop 30 succeeds on 31 of 100 rolls.
-	if(ChanseToDrop >= Rand)
+	// Range(0,100) returns 0 to 99, so ChanseToDrop 30 succeeds on 30 of 100 rolls.
+	if(ChanseToDrop > Rand)
 		{
 		// Picks one of the first ItemsTotal slots, which assumes the nonzero IDs come first in the
 		// array.

@@ -55,7 +55,7 @@ public class QuestFindItem : MonoBehaviour {
 	    
 	    // Consumes the pickup signal by resetting it to 0, so each taken item is counted once and
 	    // only by the first instance whose ItemID matches.
-	    if(GameStat.LastTakenItem == ItemID)
+	    if(GameStat.LastTakenItem == ItemID && GameStat.LastTakenItem != 0)
 	    {
 	        GameStat.LastTakenItem = 0;
 	        

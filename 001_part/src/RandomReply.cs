@@ -34,7 +34,7 @@ public GameObject[] Variants = new GameObject[10];
 					}
 				}
 				
-				if(Choise > -1)
+				if(Choise > 0)
 				{
 					// The upper bound is exclusive, so this picks 0..Choise-1, treating variants
 					// as if packed from index 0.
@@ -66,7 +66,7 @@ public GameObject[] Variants = new GameObject[10];
 					}
 				}
 			}
-			else
+			else if(Choise > 0)
 			{
 				// While the reply stays chosen, the conversation state keeps being forced to that
 				// variant's ID.

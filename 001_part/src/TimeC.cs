@@ -81,6 +81,7 @@ public class TimeC : MonoBehaviour {
 	{
 	    GameStat.CurMins = 0;
 	    NextHour();
+	    if(TimeSpeedup > 0) TimeSpeedup --;
 	}
 
 	}

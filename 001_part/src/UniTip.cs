@@ -38,8 +38,8 @@ private	Rect 			TipRect;
 
 	 void OnGUI()
 		{	
-		// The timer counts down only while the tip is on screen: 3 units at 0.3 per second is
-		// about 10 seconds.
+		// The timer counts down only while the tip is on screen, once a frame at the repaint
+		// event: 3 units at 0.3 per second is about 10 seconds.
 		if(TipShown == false && !(TipTimer <= 0	))
 			{
 			// TipState 0 means the tip is keyed to menu state and AdditionalParameter; any other
@@ -48,13 +48,13 @@ private	Rect 			TipRect;
 				{
 				if(GUI.Button(TipRect, TipText, TipGUI))
 					TipShown = true;
-				TipTimer-= 0.3f * Time.deltaTime;
+				if(Event.current.type == EventType.Repaint)TipTimer-= 0.3f * Time.deltaTime;
 				}
 			if(ShowIfTipState != 0 && ShowIfTipState == GameStat.TipState)
 				{
 				if(GUI.Button(TipRect, TipText, TipGUI))
 					TipShown = true;
-				TipTimer-= 0.3f * Time.deltaTime;
+				if(Event.current.type == EventType.Repaint)TipTimer-= 0.3f * Time.deltaTime;
 				}
 			}
 					}

@@ -46,8 +46,9 @@ private	GameObject	ItemO;
 		if(PlaceForItem != null && PlaceForItemO == null)
 			{
 			PlaceForItemO =  GameObject.Find(PlaceForItem);
-			// Re-equips the weapon kept in GameStat.WeaponInUse once the bone is found.
-			if(PlaceForItemO != null && GameStat.WeaponInUse == ItemID)PlaceItem();
+			// Re-equips the weapon kept in GameStat.WeaponInUse once the bone is found; PlaceItem
+			// toggles, so the weapon is marked unused first.
+			if(PlaceForItemO != null && GameStat.WeaponInUse == ItemID){GameStat.WeaponInUse = 0;PlaceItem();}
 			}
 			}
  /// <summary>

@@ -38,6 +38,7 @@ public string[] 			LocationIsVisitedTxt= new string[2];
 				{
 				Timer = 10;
 				PlayerO = GameObject.FindWithTag("Player");
+				if(PlayerO == null)return;
 				PlayerT = PlayerO.transform;
 				// Places the player at the door whose index was saved before the level change.
 				if(GameStat.LastEnteredDunDoor != -1)PlayerO.transform.position = AllVarps[GameStat.LastEnteredDunDoor].transform.position;

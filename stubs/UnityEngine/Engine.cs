@@ -107,6 +107,7 @@ namespace UnityEngine
                 if (message == "OnGUI")
                 {
                     Drawn.Clear();
+                    Event.current.type = EventType.Repaint;
                     GUI.depth = 0;
                     GUI.color = Color.white;
                 }

@@ -169,6 +169,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WeaponInUseIsTakenUpOnceItsBoneAppears()
+        {
+            Make<WItem>("Sword", w => { w.PlaceForItem = "RightHand"; w.ItemPrefab = new GameObject("Blade"); w.ItemID = 8; w.ItemType = ItemT.Sword; });
+            GameStat.WeaponInUse = 8;
+            Engine.Frame();
+            GameObject bone = new GameObject("RightHand");
+            Engine.Frames(11);
+            Assert.True(bone.transform.GetChild(0).gameObject.activeSelf);
+            Assert.Equal(8, GameStat.WeaponInUse);
+            Assert.Equal(1, Connector.CurrentWeaponType);
+        }
+
+        [Fact]
         public void DamageReachesThePlayerAndBreaksPropsAndHeadsMultiplyIt()
         {
             CharacterInteractor shooter = Shooter();

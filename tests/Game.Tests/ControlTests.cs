@@ -21,8 +21,9 @@ namespace Game.Tests
         [Fact]
         public void KeysAndJoystickWalkRunCrouchAndJumpThePlayer()
         {
-            CharacterController body = Player(Vector3.zero);
             Make<FPSControl>("Controls");
+            Assert.DoesNotContain("Error", Logged(() => Engine.Frames(3)));
+            CharacterController body = Player(Vector3.zero);
             Walk(KeyCode.W, 60);
             float walked = body.transform.position.z;
             Assert.True(walked > 1.5f, "walked " + walked);

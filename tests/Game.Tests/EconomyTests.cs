@@ -62,6 +62,8 @@ namespace Game.Tests
             upgrade.SendMessage("Click");
             upgrade.SendMessage("Click");
             Assert.Equal(new[] { 1, 0, 1 }, new[] { CoinsHandler.Item[1], GameStat.CoinsTotal[0], GameStat.CoinsTotal[2] });
+            Make<ClickObject>("Charm", c => { c.IdAndPriseOfAlt = new Vector2(1, 50); c.GiveResID = 2; }).SendMessage("Click");
+            Assert.Equal(new[] { 0, 2 }, new[] { GameStat.CoinsTotal[0], GameStat.CoinsTotal[2] });
             Make<UpgradeEffect>("Miner", u => { u.UpgradeID = 1; u.AddPerSec = 5; u.LevelModifer = 1; });
             Engine.Frames(90);
             Assert.Equal(10f, PlayerPrefs.GetFloat("CoinsTotal"));

@@ -46,6 +46,41 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EActsOnceAFrameAndNotOnceTheRayHasLeftItsTarget()
+        {
+            GameStat.FPSGame = true;
+            CharacterInteractor.RayObj = null;
+            CharacterInteractor.ItemType = 0;
+            Thing("Player", Vector3.zero, "Player");
+            GameObject cam = Thing("Camera", new Vector3(0, 1.5f, 0), "MainCamera");
+            cam.AddComponent<Camera>();
+            CharacterInteractor ray = Make<CharacterInteractor>("Interactor", c => c.CanPush = true);
+            GameObject rock = Box("Rock", new Vector3(0, 1.5f, 2), "Comment");
+            rock.AddComponent<ClickObject>();
+            Engine.Frame();
+            Engine.Tap(KeyCode.E);
+            Engine.Frame();
+            // The layout pass that the engine runs before the repaint reads the same key.
+            Event.current.type = EventType.Layout;
+            ray.OnGUI();
+            Assert.Equal(1, GameStat.CoinsTotal[0]);
+
+            string log = Logged(() =>
+            {
+                foreach (string tag in new[] { "Push", "WarpZone" })
+                {
+                    rock.tag = tag;
+                    cam.transform.rotation = Quaternion.identity;
+                    Engine.Frame();
+                    cam.transform.rotation = Quaternion.Euler(0, 180, 0);
+                    Engine.Tap(KeyCode.E);
+                    Engine.Frame();
+                }
+            });
+            Assert.DoesNotContain("Error", log);
+        }
+
+        [Fact]
         public void TapOutsideTheSticksClicksA3DButtonThatSendsItsMessage()
         {
             ClickToObject.ExeptionRect = new Rect[2];

@@ -71,6 +71,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UnlinkedWaypointFindsItsFourNearestAndAMissingLinkFallsBackToOneThatIsSet()
+        {
+            // Made farthest first, so the nearest stand last in the tag list.
+            GameObject[] near = new GameObject[4];
+            Vector3[] at = { new Vector3(0, 0, -5), new Vector3(-4, 0, 0), new Vector3(0, 0, 3), new Vector3(2, 0, 0) };
+            for (int i = 0; i < 4; i++)
+            {
+                near[i] = Thing("Near", at[i], "AdvansedWaypoint");
+                near[i].AddComponent<BoxCollider>();
+            }
+            AdvansedWaypoint lone = Waypoint(Vector3.zero);
+            AdvansedWaypoint a = Waypoint(new Vector3(100, 50, 0)), b = Waypoint(new Vector3(103, 50, 0));
+            a.WaypointToMove_2 = b.gameObject;
+            b.WaypointToMove_1 = a.gameObject;
+            Make<Monster>("Rat", m => { m.Speed = 6; m.transform.position = a.transform.position; });
+            Random.InitState(1);
+            Assert.DoesNotContain("Error", Logged(() => Engine.Frames(502)));
+            Assert.Equal(new[] { near[3], near[2], near[1], near[0] }, new[] { lone.WaypointToMove_1, lone.WaypointToMove_2, lone.WaypointToMove_3, lone.WaypointToMove_4 });
+        }
+
+        [Fact]
         public void ScannerSendsTheMonsterToAGroundPointInRange()
         {
             Thing("Floor", new Vector3(0, -0.5f, 0)).AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
