@@ -52,6 +52,9 @@ public class IIIDText : MonoBehaviour {
         ThisText = TextLangs[GameStat.Lang];
         ThisObject.GetComponent<TextMesh>().text = ThisText;
         ThisText = ThisText.Replace("\\n", "\n");
+        if (ShowAtConvState == -1) {
+            ThisObject.GetComponent<TextMesh>().text = ThisText;
+        }
     }
 
     public void Refresh(string EngT, string RusT) {
@@ -60,6 +63,9 @@ public class IIIDText : MonoBehaviour {
         ThisText = TextLangs[GameStat.Lang];
         ThisObject.GetComponent<TextMesh>().text = ThisText;
         ThisText = ThisText.Replace("\\n", "\n");
+        if (ShowAtConvState == -1) {
+            ThisObject.GetComponent<TextMesh>().text = ThisText;
+        }
     }
 
 }

@@ -34,6 +34,10 @@ public class LevelGenerate : MonoBehaviour {
 		public int GeneradedObj=0;
 		public GeneratedObjecct[] GeneratedObjets=new GeneratedObjecct[100];
 		public int PositionX=-1,PositionZ=-1;
+		public GenerationZones()
+		{
+			for(int i=0;i<GeneratedObjets.Length;i++)GeneratedObjets[i]=new GeneratedObjecct();
+		}
 	}
 	
 	
@@ -111,6 +115,7 @@ public class LevelGenerate : MonoBehaviour {
 		{
 			ObjectSize=TempObject.GetComponentInChildren<Renderer>().bounds.size.x;	
 		}
+		Destroy(TempObject);
 			
 		// Goes through the tile list from last to first, so the variants are stored in reverse
 		// order of TileObjects. Empty entries in the list are skipped.
@@ -191,6 +196,9 @@ public class LevelGenerate : MonoBehaviour {
 				if(Count[5]==-1)
 				{
 					ZonesUsing++;
+					// The zone list grows past its last slot, so a long walk keeps every zone.
+					if(ZonesUsing==GenZones.Length)System.Array.Resize(ref GenZones,GenZones.Length+100);
+					if(GenZones[ZonesUsing]==null)GenZones[ZonesUsing]=new GenerationZones();
 					GenZones[ZonesUsing].State=1;
 					GenZones[ZonesUsing].PositionX=RandomPoint.XPr;
 					GenZones[ZonesUsing].PositionZ=RandomPoint.ZPr;

@@ -18,6 +18,7 @@ public class ObjectAtRandPlace : MonoBehaviour {
     	
 	void Start () {
         EndlessCicleProtection = 1000;
+        PlacedOfType = new int[PossiblePlaces.Length];
         AllIterations = PossibleObjects.Length - 1;
 
         // The same LevelSeed gives the same layout. This also reseeds Unity's shared random state

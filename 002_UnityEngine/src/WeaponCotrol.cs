@@ -126,6 +126,7 @@ public class WeaponCotrol : MonoBehaviour
 				if (Weapons[Count].ItemID == GameStat.WeaponInUse)
 				{
 					WeaponUsing = Count;
+					WeaponInList = Count;
 					WeaponIsUsing = true;
 					Weapons[Count].Hands.SetActive(true);
 					Weapons[Count].SceneObject.SetActive(true);
@@ -184,7 +185,7 @@ public class WeaponCotrol : MonoBehaviour
 				SoundSrse.Play();
 			}
 			
-			ShotParticle.Play();
+			if (ShotParticle != null) {ShotParticle.Play();}
 			if (Weapons[WeaponUsing].PistolAnim != null) {Weapons[WeaponUsing].PistolAnim.SetInteger("State", 1);}
 			ReloadTimeCount = Weapons[WeaponUsing].ReloadTime;
 			PlayerInteractor.SendMessage("Shoot", Weapons[WeaponInList].HitDamage);
@@ -211,10 +212,10 @@ public class WeaponCotrol : MonoBehaviour
 		
 		if (GameStat.Item[Weapons[WeaponInList].AmmoItems] > 0)
 		{
-				// Example: capacity 6, 2 loaded, 3 ammo owned gives 4 needed; 3 is less than 4, so
-				// the clip becomes 3.
+				// Example: capacity 6, 2 loaded, 4 ammo owned; 4 is less than 6, so the clip becomes
+				// 4, as the loaded rounds are part of the ammo owned.
 				BulletsToFull = Weapons[Type].ClipCapacity - GameStat.ShootsInWeapon;
-				if (GameStat.Item[Weapons[WeaponInList].AmmoItems] < BulletsToFull)
+				if (GameStat.Item[Weapons[WeaponInList].AmmoItems] < Weapons[Type].ClipCapacity)
 				{
 					GameStat.ShootsInWeapon = GameStat.Item[Weapons[WeaponInList].AmmoItems];
 				}

@@ -79,6 +79,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SwitchedWeaponLoadsAndFiresWithItsOwnAmmoAndDamageAtOnceEvenWithoutAFlash()
+        {
+            CharacterInteractor shooter = Shooter();
+            Monster monster = Target<Monster>("Zombie", 10, "Monster");
+            GameStat.Item[5] = 1;
+            GameStat.Item[7] = 1;
+            GameStat.Item[9] = 5;
+            Make<WeaponCotrol>("Weapons", w =>
+            {
+                w.PlayerInteractor = shooter.gameObject;
+                Arm(w.Weapons[0], 5, 10, 0);
+                Arm(w.Weapons[1], 7, 25, 0);
+                w.Weapons[0].AmmoItems = 6;
+                w.Weapons[1].AmmoItems = 9;
+                w.Weapons[1].ClipCapacity = 6;
+            });
+            Engine.Frame();
+            GameStat.ButtonPressed[1] = true;
+            Engine.Frame();
+            GameStat.ButtonPressed[1] = false;
+            Engine.Frame();
+            Assert.Equal(5, GameStat.ShootsInWeapon);
+            GameStat.ButtonPressed[0] = true;
+            Engine.Frame();
+            Assert.Equal(75, monster.HP);
+            Assert.Equal(4, GameStat.Item[9]);
+        }
+
+        [Fact]
         public void SpawnedMonsterKeepsItsPrefabsBodyAndTakesTheShotsAimedAtIt()
         {
             CharacterInteractor shooter = Shooter();

@@ -90,6 +90,12 @@ namespace Game.Tests
             player.transform.position = new Vector3(400, 0, 0);
             Engine.Frames(10);
             Assert.Contains(Tiles().Keys, k => k.Item1 > 35);
+            for (int x = 500; x <= 15000; x += 100)
+            {
+                player.transform.position = new Vector3(x, 0, 0);
+                Engine.Frame();
+            }
+            Assert.Contains(Tiles().Keys, k => k.Item1 > 1480);
         }
 
         [Fact]
@@ -101,6 +107,11 @@ namespace Game.Tests
             Assert.Equal(first.PossibleObjects.Select(o => o.transform.position), second.PossibleObjects.Select(o => o.transform.position));
             Assert.Equal(new float[] { 0, 5, 10 }, first.PossibleObjects.Skip(1).Select(o => o.transform.position.x).OrderBy(x => x));
             Assert.Equal(9, first.PossibleObjects[0].transform.position.y);
+
+            GameObject[] places = Enumerable.Range(0, 30).Select(i => Thing("P", new Vector3(i, 0, 0))).ToArray();
+            ObjectAtRandPlace wide = Make<ObjectAtRandPlace>("Wide", l => { l.PossiblePlaces = places; l.PossibleObjects = places.Select(p => Thing("O", Vector3.up)).ToArray(); });
+            Engine.Frame();
+            Assert.Equal(places.Select(p => p.transform.position.x), wide.PossibleObjects.Select(o => o.transform.position.x).OrderBy(x => x));
         }
 
         static ObjectAtRandPlace Layout()
