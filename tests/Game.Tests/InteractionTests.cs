@@ -13,15 +13,21 @@ namespace Game.Tests
             return box;
         }
 
-        [Fact]
-        public void UseRayOffersTheActionAndTheButtonOrEActs()
+        // A player whose camera casts the use ray.
+        static CharacterInteractor Interactor(bool canPush = false)
         {
             GameStat.FPSGame = true;
             CharacterInteractor.RayObj = null;
             CharacterInteractor.ItemType = 0;
             Thing("Player", Vector3.zero, "Player");
             Thing("Camera", new Vector3(0, 1.5f, 0), "MainCamera").AddComponent<Camera>();
-            Make<CharacterInteractor>("Interactor");
+            return Make<CharacterInteractor>("Interactor", c => c.CanPush = canPush);
+        }
+
+        [Fact]
+        public void UseRayOffersTheActionAndTheButtonOrEActs()
+        {
+            Interactor();
             GameObject box = Box("Box", new Vector3(0, 1.5f, 2), "TakeItem");
             box.AddComponent<TakeItem>().ItemID = 3;
             Engine.Frame();
@@ -48,13 +54,8 @@ namespace Game.Tests
         [Fact]
         public void EActsOnceAFrameAndNotOnceTheRayHasLeftItsTarget()
         {
-            GameStat.FPSGame = true;
-            CharacterInteractor.RayObj = null;
-            CharacterInteractor.ItemType = 0;
-            Thing("Player", Vector3.zero, "Player");
-            GameObject cam = Thing("Camera", new Vector3(0, 1.5f, 0), "MainCamera");
-            cam.AddComponent<Camera>();
-            CharacterInteractor ray = Make<CharacterInteractor>("Interactor", c => c.CanPush = true);
+            CharacterInteractor ray = Interactor(true);
+            Transform cam = Camera.main.transform;
             GameObject rock = Box("Rock", new Vector3(0, 1.5f, 2), "Comment");
             rock.AddComponent<ClickObject>();
             Engine.Frame();
@@ -70,9 +71,9 @@ namespace Game.Tests
                 foreach (string tag in new[] { "Push", "WarpZone" })
                 {
                     rock.tag = tag;
-                    cam.transform.rotation = Quaternion.identity;
+                    cam.rotation = Quaternion.identity;
                     Engine.Frame();
-                    cam.transform.rotation = Quaternion.Euler(0, 180, 0);
+                    cam.rotation = Quaternion.Euler(0, 180, 0);
                     Engine.Tap(KeyCode.E);
                     Engine.Frame();
                 }
