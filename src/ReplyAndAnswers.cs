@@ -43,10 +43,10 @@ public class ReplyAndAnswers : MonoBehaviour {
 	static public bool CamLocked;
 	public GameObject ActivateObject;
 
-	public DoOn_1 DoAfter_1;
-	public DoOn_2 DoAfter_2;
-	public DoOn_3 DoAfter_3;
-	public DoOn_4 DoAfter_4;
+	public DoOn DoAfter_1;
+	public DoOn DoAfter_2;
+	public DoOn DoAfter_3;
+	public DoOn DoAfter_4;
 	public Transform[] MoveOlayerToT = new Transform[5];
 	public string[] MoveToLocation = new string[5];
 	public int[] MoveToLocationDoorID = new int[5];
@@ -215,14 +215,14 @@ public class ReplyAndAnswers : MonoBehaviour {
 	public virtual void CheckPa(int Conv, int PressedButton) {
 		GameStat.TimerCon = 15;
 		if(PressedButton == 1) {
-			if(DoAfter_1 == DoOn_1.ShowNextDialog) GameStat.ConvState = Conv;
-			if(DoAfter_1 == DoOn_1.MovePlayerTo) {
+			if(DoAfter_1 == DoOn.ShowNextDialog) GameStat.ConvState = Conv;
+			if(DoAfter_1 == DoOn.MovePlayerTo) {
 				// MoveOlayerToT and the MoveToLocation arrays must hold an entry at the button's
 				// index when that button uses the move or load action.
 				GameStat.PlayerT.position = MoveOlayerToT[0].position;
 				GameStat.ConvState = 0;
 			}
-			if(DoAfter_1 == DoOn_1.LoadLevel) {
+			if(DoAfter_1 == DoOn.LoadLevel) {
 				GameStat.LastEnteredDoor = MoveToLocationDoorID[0];
 				UnityEngine.SceneManagement.SceneManager.LoadScene(MoveToLocation[0]);
 				GameStat.ConvState = 0;
@@ -230,36 +230,36 @@ public class ReplyAndAnswers : MonoBehaviour {
 
 		}
 		if(PressedButton == 2) {
-			if(DoAfter_2 == DoOn_2.ShowNextDialog) GameStat.ConvState = Conv;
-			if(DoAfter_2 == DoOn_2.MovePlayerTo) {
+			if(DoAfter_2 == DoOn.ShowNextDialog) GameStat.ConvState = Conv;
+			if(DoAfter_2 == DoOn.MovePlayerTo) {
 				GameStat.PlayerT.position = MoveOlayerToT[1].position;
 				GameStat.ConvState = 0;
 			}
-			if(DoAfter_2 == DoOn_2.LoadLevel) {
+			if(DoAfter_2 == DoOn.LoadLevel) {
 				GameStat.LastEnteredDoor = MoveToLocationDoorID[1];
 				UnityEngine.SceneManagement.SceneManager.LoadScene(MoveToLocation[1]);
 				GameStat.ConvState = 0;
 			}
 		}
 		if(PressedButton == 3) {
-			if(DoAfter_3 == DoOn_3.ShowNextDialog) GameStat.ConvState = Conv;
-			if(DoAfter_3 == DoOn_3.MovePlayerTo) {
+			if(DoAfter_3 == DoOn.ShowNextDialog) GameStat.ConvState = Conv;
+			if(DoAfter_3 == DoOn.MovePlayerTo) {
 				GameStat.PlayerT.position = MoveOlayerToT[2].position;
 				GameStat.ConvState = 0;
 			}
-			if(DoAfter_3 == DoOn_3.LoadLevel) {
+			if(DoAfter_3 == DoOn.LoadLevel) {
 				GameStat.LastEnteredDoor = MoveToLocationDoorID[2];
 				UnityEngine.SceneManagement.SceneManager.LoadScene(MoveToLocation[2]);
 				GameStat.ConvState = 0;
 			}
 		}
 		if(PressedButton == 4) {
-			if(DoAfter_4 == DoOn_4.ShowNextDialog) GameStat.ConvState = Conv;
-			if(DoAfter_4 == DoOn_4.MovePlayerTo) {
+			if(DoAfter_4 == DoOn.ShowNextDialog) GameStat.ConvState = Conv;
+			if(DoAfter_4 == DoOn.MovePlayerTo) {
 				GameStat.PlayerT.position = MoveOlayerToT[3].position;
 				GameStat.ConvState = 0;
 			}
-			if(DoAfter_4 == DoOn_4.LoadLevel) {
+			if(DoAfter_4 == DoOn.LoadLevel) {
 				GameStat.LastEnteredDoor = MoveToLocationDoorID[3];
 				UnityEngine.SceneManagement.SceneManager.LoadScene(MoveToLocation[3]);
 				GameStat.ConvState = 0;

@@ -80,10 +80,10 @@ namespace Game.Tests
             Reply(100, "Guard: Where to?", r =>
             {
                 r.ButtonName_1 = new[] { "Inside", "Внутрь" };
-                r.DoAfter_1 = DoOn_1.MovePlayerTo;
+                r.DoAfter_1 = DoOn.MovePlayerTo;
                 r.MoveOlayerToT[0] = Thing("Hall", new Vector3(5, 0, 5)).transform;
                 r.ButtonName_2 = new[] { "Forest", "Лес" };
-                r.DoAfter_2 = DoOn_2.LoadLevel;
+                r.DoAfter_2 = DoOn.LoadLevel;
                 r.MoveToLocation[1] = "Forest";
                 r.MoveToLocationDoorID[1] = 3;
             });

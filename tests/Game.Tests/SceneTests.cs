@@ -76,7 +76,7 @@ namespace Game.Tests
                 {
                     r.StartThisReply = 100;
                     r.ButtonName_1 = new[] { "Out", "Наружу" };
-                    r.DoAfter_1 = DoOn_1.LoadLevel;
+                    r.DoAfter_1 = DoOn.LoadLevel;
                     r.MoveToLocation[0] = "Street";
                     r.MoveToLocationDoorID[0] = 1;
                 });

@@ -1,4 +1,4 @@
-public enum DoOn_3
+public enum DoOn
 {
 	ShowNextDialog,
 	MovePlayerTo,

@@ -1,6 +1,0 @@
-public enum DoOn_1
-{
-	ShowNextDialog,
-	MovePlayerTo,
-	LoadLevel
-}

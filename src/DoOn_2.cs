@@ -1,6 +1,0 @@
-public enum DoOn_2
-{
-	ShowNextDialog,
-	MovePlayerTo,
-	LoadLevel
-}

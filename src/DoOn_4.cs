@@ -1,6 +1,0 @@
-public enum DoOn_4
-{
-	ShowNextDialog,
-	MovePlayerTo,
-	LoadLevel
-}
