@@ -7,8 +7,6 @@ public class CamMovment : MonoBehaviour {
 	public Transform[] CamPositions = new Transform[30];
 	public int[] MenStat = new int[10];
 	int Count;
-	public CamMovment() {
-	}
 	// Use this for initialization
 	public virtual void Start() {
 		if(Cam == null) Cam = Camera.main.gameObject;

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class CharacterInteractor : MonoBehaviour
@@ -33,10 +31,6 @@ public class CharacterInteractor : MonoBehaviour
 	public static float ScanCorr;
 	public bool CanPush;
 	public Texture2D TapTexture;
-
-	public CharacterInteractor()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -154,7 +148,7 @@ public class CharacterInteractor : MonoBehaviour
 			if (ItemType == 7)
 			{
 				characterInteractor.MobTap();
-				if (GUI.Button(Buttons, RuntimeServices.op_Addition(RuntimeServices.op_Addition(UMLang.OpenT, "/"), UMLang.CloseT), LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
+				if (GUI.Button(Buttons, UMLang.OpenT + "/" + UMLang.CloseT, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					if (hit.collider != null)
 					{
@@ -279,9 +273,5 @@ public class CharacterInteractor : MonoBehaviour
 	private void MobTap()
 	{
 		GUI.DrawTexture(Buttons, TapTexture);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

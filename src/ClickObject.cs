@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -82,9 +81,5 @@ public class ClickObject : MonoBehaviour
 	public virtual void FlNu()
 	{
 		FlyingNumbers.ShowN(GiveCoinsN);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

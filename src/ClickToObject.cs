@@ -156,8 +156,4 @@ public class ClickToObject : MonoBehaviour
 			Return = "nan";
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -48,7 +47,7 @@ public class CoinsHandler : MonoBehaviour
 		while (Count != -1)
 		{
 			// Missing keys read as 0, so a fresh install starts with zero scores, coins and items.
-			LevelScore[Count] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("LevelScore_", Count));
+			LevelScore[Count] = PlayerPrefs.GetInt("LevelScore_" + Count);
 			Count--;
 		}
 		CantBuyUpgradeTextS = CantBuyUpgradeText;
@@ -67,20 +66,20 @@ public class CoinsHandler : MonoBehaviour
 			}
 			if (Count > 1)
 			{
-				GameStat.CoinsTotal[Count] = (int)PlayerPrefs.GetFloat(RuntimeServices.op_Addition("CoinsTotal", Count));
+				GameStat.CoinsTotal[Count] = (int)PlayerPrefs.GetFloat("CoinsTotal" + Count);
 			}
 			Count--;
 		}
 		Count = Item.Length - 1;
 		while (Count > -1)
 		{
-			Item[Count] = (int)PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Item_", Count));
+			Item[Count] = (int)PlayerPrefs.GetFloat("Item_" + Count);
 			Count--;
 		}
 		Count = UniqueCoin.Length - 1;
 		while (Count > -1)
 		{
-			UniqueCoin[Count] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("UniqueCoin_", Count));
+			UniqueCoin[Count] = PlayerPrefs.GetInt("UniqueCoin_" + Count);
 			Count--;
 		}
 	}
@@ -94,8 +93,8 @@ public class CoinsHandler : MonoBehaviour
 		if (CoinsHandler.CurScore > LevelScore[Level])
 		{
 			LevelScore[Level] = CoinsHandler.CurScore;
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("LevelScore_", Level), CoinsHandler.CurScore);
-			Debug.Log(RuntimeServices.op_Addition("Score saved: ", CoinsHandler.CurScore));
+			PlayerPrefs.SetInt("LevelScore_" + Level, CoinsHandler.CurScore);
+			Debug.Log("Score saved: " + CoinsHandler.CurScore);
 		}
 	}
 
@@ -141,7 +140,7 @@ public class CoinsHandler : MonoBehaviour
 
 	public static void CheckItem(int ItemNO)
 	{
-		PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Item_", ItemNO), Item[ItemNO]);
+		PlayerPrefs.SetFloat("Item_" + ItemNO, Item[ItemNO]);
 	}
 
 	public static void BuyItem(int ItemNO, int Cost, int Type)
@@ -151,7 +150,7 @@ public class CoinsHandler : MonoBehaviour
 			GameStat.CoinsTotal[Type] = GameStat.CoinsTotal[Type] - Cost;
 			SaveCoins(Type);
 			Item[ItemNO] = Item[ItemNO] + 1;
-			PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Item_", ItemNO), Item[ItemNO]);
+			PlayerPrefs.SetFloat("Item_" + ItemNO, Item[ItemNO]);
 		}
 		else
 		{
@@ -165,7 +164,7 @@ public class CoinsHandler : MonoBehaviour
 	public static void SellItem(int ItemNO)
 	{
 		Item[ItemNO] = Item[ItemNO] - 1;
-		PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Item_", ItemNO), Item[ItemNO]);
+		PlayerPrefs.SetFloat("Item_" + ItemNO, Item[ItemNO]);
 	}
 
 	public static void Reset(int Coin)
@@ -187,7 +186,7 @@ public class CoinsHandler : MonoBehaviour
 		while (Count != -1)
 		{
 			Item[Count] = 0;
-			PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Item_", Count), (float)0);
+			PlayerPrefs.SetFloat("Item_" + Count, (float)0);
 			Count--;
 		}
 		PlayerPrefs.SetFloat("CoinsTotal", (float)0);
@@ -209,7 +208,7 @@ public class CoinsHandler : MonoBehaviour
 		}
 		if (Type > 1)
 		{
-			PlayerPrefs.SetFloat(RuntimeServices.op_Addition("CoinsTotal", Type), (float)GameStat.CoinsTotal[Type]);
+			PlayerPrefs.SetFloat("CoinsTotal" + Type, (float)GameStat.CoinsTotal[Type]);
 		}
 	}
 
@@ -232,7 +231,7 @@ public class CoinsHandler : MonoBehaviour
 			}
 			if (Count > 1)
 			{
-				PlayerPrefs.SetFloat(RuntimeServices.op_Addition("CoinsTotal", Count), (float)GameStat.CoinsTotal[Count]);
+				PlayerPrefs.SetFloat("CoinsTotal" + Count, (float)GameStat.CoinsTotal[Count]);
 			}
 			Count--;
 		}
@@ -244,9 +243,5 @@ public class CoinsHandler : MonoBehaviour
 		{
 			SaveCoins();
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

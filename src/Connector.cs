@@ -156,8 +156,4 @@ public class Connector : MonoBehaviour
 	{
 		PressedItemInInventory = ItemID;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

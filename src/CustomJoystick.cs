@@ -253,7 +253,4 @@ int y;
 	{
 		return JoystickBaseR;
 	}
-	public virtual void Main ()
-	{
-	}
 }

@@ -20,8 +20,4 @@ public class DamageRes : MonoBehaviour
 			GameStat.PlayerCarHP -= Dam;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -288,8 +288,4 @@ public Texture2D DamageHitMask;
 		}
 	}
 	
-	
-	public virtual void Main ()
-	{
-	}
 }

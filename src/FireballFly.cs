@@ -9,8 +9,6 @@ public class FireballFly : MonoBehaviour {
 	Vector3 Direction;
 	bool Fired;
 	RaycastHit hit;
-	public FireballFly() {
-	}
 	public virtual void Start() {
 		FireballO = this.gameObject;
 		FireballT = FireballO.transform;

@@ -21,8 +21,6 @@ public class Fireballs : MonoBehaviour {
 	public GameObject Explosion;
 	public GameObject Dust;
 	public GameObject Blood;
-	public Fireballs() {
-	}
 	// Use this for initialization
 	public virtual void Start() {
 		// Each loop fills slots EffectsAll-1 down to 0 and pauses the copy so it does not play at

@@ -190,7 +190,4 @@ Vector2 touchPosition;
 		bool g = true;
 		return ( GameStat.ButtonPressed[Mode] == g ? true : false );
 	}
-	public virtual void Main ()
-	{
-	}
 }

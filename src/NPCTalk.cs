@@ -76,8 +76,4 @@ public class NPCTalk : MonoBehaviour {
 					GameStat.MenState = ConversationStateIfTalk;
 			}
 	}
-	
-	public virtual void  Main (){
-		
-	}
 }

@@ -90,9 +90,4 @@ public GameObject[] Variants = new GameObject[10];
 			}
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
-
 }

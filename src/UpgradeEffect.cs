@@ -20,10 +20,6 @@ public class UpgradeEffect : MonoBehaviour
 	private float SecCounter;
 	public int ResID;
 
-	public UpgradeEffect()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// Clears the shared per-upgrade table before any instance's Update writes to it.
@@ -69,9 +65,5 @@ public class UpgradeEffect : MonoBehaviour
 		{
 			CoinsHandler.GiveCoin(RealAdd, ResID);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
