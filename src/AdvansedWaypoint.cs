@@ -59,20 +59,18 @@ public	bool				EscapePoint;
 					}
 
 	 void Update(){
-		var X = true;
-		if(ScanForPoints == X)
+		if(ScanForPoints == true)
 			if(Count > 0)Count --;else{Count = 500;KnowDaWay();}
 					}
 
  public virtual 	void WID(GameObject Monster){
-		var X= true;
 		// Range(1,5) gives 1 to 4; a missing link falls through to the next one, and 100 falls
 		// back to the first link that is set.
 		WayRandom =  Random.Range(1,5);
 		if(WaypointToMove_1 ==null && WaypointToMove_2 ==null && WaypointToMove_3 ==null && WaypointToMove_4 ==null)
 			{
 			// An escape point with no links removes the monster that reaches it.
-			if(EscapePoint == X)Destroy(Monster);
+			if(EscapePoint == true)Destroy(Monster);
 			}else
 				{
 				if(WayRandom ==1)

@@ -34,14 +34,13 @@ public class CharacterInteractor : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-		Buttons = new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, (float)Screen.width * 0.15f, (float)Screen.height * 0.05f);
-		LocalGUI.fontSize = (int)((float)Screen.height * 0.04f);
+		Buttons = new Rect(Screen.width * 0.5f, Screen.height * 0.5f, Screen.width * 0.15f, Screen.height * 0.05f);
+		LocalGUI.fontSize = (int)(Screen.height * 0.04f);
 		// This second assignment replaces the rect from the line above, so the button is square,
 		// sized from screen width.
-		Buttons = new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.5f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
-		LocalGUI.fontSize = (int)((float)Screen.height * 0.09f);
-		if (GameStat.FPSGame == flag)
+		Buttons = new Rect(Screen.width * 0.5f, Screen.height * 0.5f, Screen.width * 0.1f, Screen.width * 0.1f);
+		LocalGUI.fontSize = (int)(Screen.height * 0.09f);
+		if (GameStat.FPSGame)
 		{
 			Init(1);
 		}
@@ -53,7 +52,6 @@ public class CharacterInteractor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (RayObj != null && GameStat.TimeStat == 1)
 		{
 			// ResetScan counts frames since the last useful hit; after five frames with no match
@@ -70,8 +68,8 @@ public class CharacterInteractor : MonoBehaviour
 			RayFwd = RayObjT.TransformDirection(Vector3.forward);
 			// ScanCorr lifts the ray origin by one unit in player mode so it starts above the
 			// player's pivot.
-			RayItself = new Ray(new Vector3((float)RayObjT.position.x, (float)((float)RayObjT.position.y + ScanCorr), (float)RayObjT.position.z), RayFwd);
-			if (Physics.Raycast(RayItself, out hit, (float)4))
+			RayItself = new Ray(new Vector3(RayObjT.position.x, RayObjT.position.y + ScanCorr, RayObjT.position.z), RayFwd);
+			if (Physics.Raycast(RayItself, out hit, 4f))
 			{
 				// Called for every hit collider, tagged or not, before the tag checks below.
 				UMLang.SetLang(hit.collider.tag, 1);
@@ -108,7 +106,7 @@ public class CharacterInteractor : MonoBehaviour
 				}
 				// Push is only offered when this instance has CanPush set; the push direction is
 				// RayFwd at click time.
-				if (CanPush == flag && hit.collider.tag == "Push")
+				if (CanPush && hit.collider.tag == "Push")
 				{
 					ItemType = 8;
 					ResetScan = 5;
@@ -119,13 +117,12 @@ public class CharacterInteractor : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		CharacterInteractor characterInteractor = this;
 		if (GameStat.TimeStat == 1)
 		{
-			LocalGUI.fontSize = (int)((float)Screen.height * 0.03f);
+			LocalGUI.fontSize = (int)(Screen.height * 0.03f);
 			if (ItemType == 1)
 			{
-				characterInteractor.MobTap();
+				MobTap();
 				// The E key triggers the same action as the on-screen button, once a frame: OnGUI runs
 				// for every GUI event, and only one of them is the repaint.
 				if (GUI.Button(Buttons, ButtonText, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
@@ -139,7 +136,7 @@ public class CharacterInteractor : MonoBehaviour
 			// ItemType 6 is never set in this class; Act or other scripts would have to set it.
 			if (!AlternativeSave && ItemType == 6)
 			{
-				characterInteractor.MobTap();
+				MobTap();
 				if (GUI.Button(Buttons, UMLang.SaveGame, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					GameStat.SaveGame();
@@ -147,7 +144,7 @@ public class CharacterInteractor : MonoBehaviour
 			}
 			if (ItemType == 7)
 			{
-				characterInteractor.MobTap();
+				MobTap();
 				if (GUI.Button(Buttons, UMLang.OpenT + "/" + UMLang.CloseT, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					if (hit.collider != null)
@@ -158,7 +155,7 @@ public class CharacterInteractor : MonoBehaviour
 			}
 			if (ItemType == 8)
 			{
-				characterInteractor.MobTap();
+				MobTap();
 				if (GUI.Button(Buttons, UMLang.PushT, LocalGUI) || (Input.GetKeyDown(KeyCode.E) && Event.current.type == EventType.Repaint))
 				{
 					if (hit.collider != null)
@@ -233,14 +230,14 @@ public class CharacterInteractor : MonoBehaviour
 	public virtual void AttackInteract(float Damage, float Range)
 	{
 		RayFwd = RayObjT.TransformDirection(Vector3.forward);
-		RayItself = new Ray(new Vector3(RayObjT.position.x, (float)RayObjT.position.y + ScanCorr, RayObjT.position.z), RayFwd);
+		RayItself = new Ray(new Vector3(RayObjT.position.x, RayObjT.position.y + ScanCorr, RayObjT.position.z), RayFwd);
 		Physics.queriesHitBackfaces = false;
 		// Layer 2 is Unity's Ignore Raycast layer, so the player's own collider cannot block the
 		// ray; it is restored to 0 afterwards.
 		GameStat.PlayerO.layer = 2;
 		if (Physics.Raycast(RayItself, out hit, Range))
 		{
-			if (Damage > (float)0)
+			if (Damage > 0)
 			{
 				hit.collider.SendMessage("TakeDamage", Damage, SendMessageOptions.DontRequireReceiver);
 				if (hit.collider.tag == "Monster" || hit.collider.tag == "Head")

@@ -28,9 +28,9 @@ public class ClickObject : MonoBehaviour
 	public virtual void Start()
 	{
 		// A negative price is clamped to 0.
-		if (!(IdAndPriseOfAlt.y >= (float)0))
+		if (IdAndPriseOfAlt.y < 0)
 		{
-			IdAndPriseOfAlt.y = (float)0;
+			IdAndPriseOfAlt.y = 0;
 		}
 		ClickO = gameObject;
 		MagicanT = ClickO.transform;
@@ -54,10 +54,10 @@ public class ClickObject : MonoBehaviour
 	public virtual void Click()
 	{
 		// Payout is upgrade level plus one, e.g. level 3 gives 4.
-		GiveCoinsN = (int)((float)CoinsHandler.Item[UpgradeID] * (float)1) + 1;
+		GiveCoinsN = CoinsHandler.Item[UpgradeID] + 1;
 		// Each level of item IdAndPriseOfAlt.x lowers the price by 100, down to 0; e.g. price 250 at
 		// level 3 is free.
-		float DMinus = IdAndPriseOfAlt.y - (float)((float)CoinsHandler.Item[(int)IdAndPriseOfAlt.x] * 100);
+		float DMinus = IdAndPriseOfAlt.y - CoinsHandler.Item[(int)IdAndPriseOfAlt.x] * 100;
 		Minus = (int)Mathf.Max(DMinus, 0);
 		if (Minus <= GameStat.CoinsTotal[0])
 		{

@@ -112,13 +112,13 @@ public class ClickToObject : MonoBehaviour
 				Vector2 deltaPosition = Input.GetTouch(i).deltaPosition;
 				// A touch counts as a tap only when its last vertical delta is strictly between -1
 				// and 1 pixels.
-				if (Input.GetTouch(i).phase == TouchPhase.Ended && !(deltaPosition.y >= (float)1) && !(deltaPosition.y <= (float)(-1)))
+				if (Input.GetTouch(i).phase == TouchPhase.Ended && deltaPosition.y < 1 && deltaPosition.y > -1)
 				{
 					ClickPosition = Input.GetTouch(i).position;
 					touchPositionRev = ClickPosition;
 					// Touch y counts from the bottom while GUI rects count from the top, so y is
 					// flipped before the rect test.
-					touchPositionRev.y = (float)Screen.height - ClickPosition.y;
+					touchPositionRev.y = Screen.height - ClickPosition.y;
 					ray = MainCam.ScreenPointToRay(ClickPosition);
 					if (!ExeptionRect[0].Contains(touchPositionRev) && !ExeptionRect[1].Contains(touchPositionRev) && Physics.Raycast(ray, out TapHit, CD))
 					{

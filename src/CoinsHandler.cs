@@ -186,10 +186,10 @@ public class CoinsHandler : MonoBehaviour
 		while (Count != -1)
 		{
 			Item[Count] = 0;
-			PlayerPrefs.SetFloat("Item_" + Count, (float)0);
+			PlayerPrefs.SetFloat("Item_" + Count, 0);
 			Count--;
 		}
-		PlayerPrefs.SetFloat("CoinsTotal", (float)0);
+		PlayerPrefs.SetFloat("CoinsTotal", 0);
 	}
 
 	/// <summary>
@@ -200,15 +200,15 @@ public class CoinsHandler : MonoBehaviour
 	{
 		if (Type == 0)
 		{
-			PlayerPrefs.SetFloat("CoinsTotal", (float)GameStat.CoinsTotal[Type]);
+			PlayerPrefs.SetFloat("CoinsTotal", GameStat.CoinsTotal[Type]);
 		}
 		if (Type == 1)
 		{
-			PlayerPrefs.SetFloat("AlterCoinsTotal", (float)GameStat.CoinsTotal[Type]);
+			PlayerPrefs.SetFloat("AlterCoinsTotal", GameStat.CoinsTotal[Type]);
 		}
 		if (Type > 1)
 		{
-			PlayerPrefs.SetFloat("CoinsTotal" + Type, (float)GameStat.CoinsTotal[Type]);
+			PlayerPrefs.SetFloat("CoinsTotal" + Type, GameStat.CoinsTotal[Type]);
 		}
 	}
 
@@ -223,15 +223,15 @@ public class CoinsHandler : MonoBehaviour
 			GameStat.CoinsToAdd[Count] = 0;
 			if (Count == 0)
 			{
-				PlayerPrefs.SetFloat("CoinsTotal", (float)GameStat.CoinsTotal[Count]);
+				PlayerPrefs.SetFloat("CoinsTotal", GameStat.CoinsTotal[Count]);
 			}
 			if (Count == 1)
 			{
-				PlayerPrefs.SetFloat("AlterCoinsTotal", (float)GameStat.CoinsTotal[Count]);
+				PlayerPrefs.SetFloat("AlterCoinsTotal", GameStat.CoinsTotal[Count]);
 			}
 			if (Count > 1)
 			{
-				PlayerPrefs.SetFloat("CoinsTotal" + Count, (float)GameStat.CoinsTotal[Count]);
+				PlayerPrefs.SetFloat("CoinsTotal" + Count, GameStat.CoinsTotal[Count]);
 			}
 			Count--;
 		}

@@ -50,10 +50,9 @@ public class Connector : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool flag = true;
 		AnimIntFlag = 0;
 		PlayerAttack = 0;
-		if (PlayerInScene == flag)
+		if (PlayerInScene)
 		{
 			if (GameObject.FindWithTag("Player") == null)
 			{
@@ -81,7 +80,7 @@ public class Connector : MonoBehaviour
 				{
 					// The door index is kept when no marker exists, so this is logged again on
 					// every load of this scene.
-					Debug.Log(string.Concat("Can't find the location # ", GameStat.LastEnteredDoor));
+					Debug.Log("Can't find the location # " + GameStat.LastEnteredDoor);
 				}
 			}
 			SetPlayer();
@@ -134,16 +133,15 @@ public class Connector : MonoBehaviour
 
 	public virtual void SetPlayer()
 	{
-		bool flag = true;
 		// The saved position is used only when the saved scene is the active one.
-		if (GameStat.GoingToPlacePlayer == flag && (!(GameStat.SavedSceneName != SceneManager.GetActiveScene().name)))
+		if (GameStat.GoingToPlacePlayer && GameStat.SavedSceneName == SceneManager.GetActiveScene().name)
 		{
 			GameStat.PlayerP.x = PlayerPrefs.GetFloat("PlayerX");
 			GameStat.PlayerP.y = PlayerPrefs.GetFloat("PlayerY");
 			GameStat.PlayerP.z = PlayerPrefs.GetFloat("PlayerZ");
 			GameStat.PlayerO.transform.position = GameStat.PlayerP;
 			GameStat.GoingToPlacePlayer = false;
-			Debug.Log(string.Concat(string.Concat(string.Concat("Placing player:" + GameStat.PlayerP.x, " "), GameStat.PlayerP.y), " ") + GameStat.PlayerP.z);
+			Debug.Log("Placing player:" + GameStat.PlayerP.x + " " + GameStat.PlayerP.y + " " + GameStat.PlayerP.z);
 			NPCHandler.LoadCharacters();
 		}
 	}

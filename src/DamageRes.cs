@@ -13,7 +13,7 @@ public class DamageRes : MonoBehaviour
 	{
 		if (!Car)
 		{
-			GameStat.DamagePlayer((float)Dam);
+			GameStat.DamagePlayer(Dam);
 		}
 		else
 		{

@@ -72,23 +72,21 @@ public virtual void Start () {
 /// </summary>
 public virtual bool InflSpend(int Amount)
  {
- int tmp = 0;
+ bool Spent = false;
  // Comparing against Amount - 1 means "balance >= Amount". A balance of 5 can pay 5 and ends at 0.
  // An Amount of 0 succeeds whenever the balance is not negative.
  if ((GameStat.CoinsTotal[1] > (Amount - 1))) 
  {GameStat.CoinsTotal[1] = (GameStat.CoinsTotal[1] - Amount);
- CoinsHandler.SaveCoins(1); tmp = 1;
+ CoinsHandler.SaveCoins(1); Spent = true;
  }
  else
- {UMMessageLine.ShowMsg("Not Enough of Influence", "Не хватает влияния"); tmp = 0;
+ {UMMessageLine.ShowMsg("Not Enough of Influence", "Не хватает влияния"); Spent = false;
  }
- return tmp != 0;
+ return Spent;
  }
 
 public virtual void Update()
  {
- bool Trr = true;
-
  // Reseeds Unity's generator every frame from the clock. The cast keeps only the low 32 bits of
  // the tick count, so the seed may be negative. Every Random.Range call later in this frame,
  // including the mission roll below, depends on it.
@@ -98,7 +96,7 @@ public virtual void Update()
  // MenState is moved off the request code before spending, so the purchase is attempted once even
  // when the spend fails.
  if (GameStat.MenState == 42354612) {GameStat.MenState = 10;
- if (InflSpend(5) == Trr) {
+ if (InflSpend(5)) {
  GameStat.CoinsTotal[4] = 1;
  CoinsHandler.SaveCoins(4);
  }
@@ -117,7 +115,7 @@ public virtual void Update()
  // Only an empty slot (0) costs 10 influence to start a new game. Any other slot loads the
  // existing save for free.
  if (GameStat.SaveSlot == 0) 
- {if (InflSpend(10) == Trr) { GameStat.NewGame(1);} GameStat.MenState = 10;}
+ {if (InflSpend(10)) { GameStat.NewGame(1);} GameStat.MenState = 10;}
  else {GameStat.LoadGame();}}
 
  if (GameStat.MenState == 42354611) 
@@ -152,7 +150,7 @@ public virtual void Update()
 
  if (GameStat.MenState == 111) {GameStat.MenState = 11;
  // Returns to state 11 first, so one request spends one influence.
- if (InflSpend(1) == Trr) {CoinsHandler.GiveCoin(1, 2);}}
+ if (InflSpend(1)) {CoinsHandler.GiveCoin(1, 2);}}
 
 
  if (GameStat.MenState == 112) {

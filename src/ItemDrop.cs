@@ -31,7 +31,6 @@ public	string[]		ItemName = new string[2];
 				}
 
 	void Update(){
-		var X =true;
 		if(Player == null){Player = GameObject.FindWithTag("Player");if(Player!= null)PlayerT = Player.transform;}
 		
 		// HP is checked every 11 frames until the roll has been made; Drop stops it from
@@ -43,7 +42,7 @@ public	string[]		ItemName = new string[2];
 					MonsterHP = (int)((Monster)MonsterObj.GetComponent(typeof(Monster))).MonsterHPCheck();
 						if(MonsterHP <= 0)DropItems();
 				}
-		if(ItemDropped == X)
+		if(ItemDropped == true)
 			{
 			DistTP = Vector3.Distance (PlayerT.position, MonsterObjT.position);
 			// Pickup happens within 0.6 units of the monster's position, not the drop's position.

@@ -187,7 +187,6 @@ Vector2 touchPosition;
 	/// </summary>
 	public static bool Button (int Mode)
 	{
-		bool g = true;
-		return ( GameStat.ButtonPressed[Mode] == g ? true : false );
+		return GameStat.ButtonPressed[Mode];
 	}
 }

@@ -51,28 +51,25 @@ public class NPCTalk : MonoBehaviour {
 	}
 	
 	public virtual void  ShowSign (){
-		bool T = true;
-		if(UseTalkSign == T)
+		if(UseTalkSign == true)
 			SignsController.ShowSign(ThisTransform.position);
 	}
 	
 	public virtual void  StartConve (){
 		
-		bool T = true;
-				
 		if(StartConversation != null)
 			{
 				// A linked conversation object overrides ConversationStateIfTalk.
 				GameStat.ConvState = ((ReplyAndAnswers)StartConversation.GetComponent(typeof(ReplyAndAnswers))).GetID();
 				
-				if(SameMenState == T)
+				if(SameMenState == true)
 					GameStat.MenState = ((ReplyAndAnswers)StartConversation.GetComponent(typeof(ReplyAndAnswers))).GetID();
 			}
 		else
 			{
 				GameStat.ConvState = ConversationStateIfTalk;
 				
-				if(SameMenState == T)
+				if(SameMenState == true)
 					GameStat.MenState = ConversationStateIfTalk;
 			}
 	}

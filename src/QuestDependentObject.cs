@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Shows or hides each listed object by comparing one main or side quest's state against that

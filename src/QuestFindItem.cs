@@ -26,14 +26,12 @@ public class QuestFindItem : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start () {
 	
-		bool True = true;
-	
 		QuestComplited = false;
 		CollectedItems = 0;
 		
 		// Start resets the shared counters, so a second instance starting later also clears
 		// progress made under the first.
-		if(ActiveAtStart == True) InitQ();
+		if(ActiveAtStart == true) InitQ();
 		else
 		QestIsActive = false;
 	
@@ -66,9 +64,7 @@ public class QuestFindItem : MonoBehaviour {
 	public virtual void OnGUI ()
 	{
 	 
-	    bool True = true;
-	 
-	    if(QestIsActive == True)
+	    if(QestIsActive == true)
 	    {
 	        GUI.DrawTexture(PortraitR, ItemPortrait);
 	    

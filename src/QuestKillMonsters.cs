@@ -34,15 +34,13 @@ public class QuestKillMonsters : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start () {
 	
-	bool True = true;
-	
         //Quest Main Options
 	    if(MonsterCountWithoutQuest == false)
 		QuestComplited = false;
 		else
 		QuestComplited = true;
 		
-		if(ActiveAtStart == True)
+		if(ActiveAtStart == true)
 		QestIsActive = true;
 		else
 		QestIsActive = false;
@@ -57,8 +55,6 @@ public class QuestKillMonsters : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update () {
 	
-	 bool True = true;
-
 	if(!QuestComplited)
 		{
 	    // Scene rescan is throttled. Counting down 2 at 0.8 per second gives a scan about every
@@ -80,7 +76,7 @@ public class QuestKillMonsters : MonoBehaviour {
 	    }
 	    else
 	    {
-	    if(MonsterCountWithoutQuest == True)
+	    if(MonsterCountWithoutQuest == true)
 	    {
 	    if(MonsterCheck > 0) MonsterCheck -= 0.8f*Time.deltaTime;
 	    else
@@ -128,9 +124,7 @@ public class QuestKillMonsters : MonoBehaviour {
 	    public virtual void OnGUI ()
 	{
 	 
-	    bool True = true;
-	 
-	    if(QestIsActive == True && Hidden == false)
+	    if(QestIsActive == true && Hidden == false)
 	    {
 	        GUI.DrawTexture(MonsterPortraitR, MonsterPortrait);
 	        

@@ -36,7 +36,6 @@ public int					TargetQuestState;
 				}
 
 	 void Update(){
-		var X =true;
 		if(!(TimerP <=0))
 			TimerP -= 1 * Time.deltaTime;else if(CanResp == false)CanResp = true;
 			
@@ -44,7 +43,7 @@ public int					TargetQuestState;
 		// Spawning only outside MinDistance keeps monsters from appearing in view of the player.
 		if(!(DistRtoP <= MinDistance))
 			{
-			if(CanResp == X && GameStat.MaxMonsters > 0)
+			if(CanResp == true && GameStat.MaxMonsters > 0)
 			{
 			CanResp = false;
 			TimerP = Timer;
@@ -52,7 +51,7 @@ public int					TargetQuestState;
 			// units back.
 			GameStat.MaxMonsters --;
 			if(SpawnAlternative == false)Spawn(1);
-			if(SpawnAlternative == X)
+			if(SpawnAlternative == true)
 				if(!StartRespAlternAfterQuest)
 				{
 				Rand = Random.Range(0,100);

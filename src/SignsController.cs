@@ -14,9 +14,8 @@ public	static int		Timer;
 			}
 
 	void Update(){
-	var X = true;
 	if(Timer != 0)Timer --;else
-		if(SignObjectS.activeInHierarchy == X)HideSign();
+		if(SignObjectS.activeInHierarchy == true)HideSign();
 				
 				}
 

@@ -49,8 +49,6 @@ public class SimpleMoving : MonoBehaviour {
 	
 	public virtual void  Update (){
 	
-	bool True = true;
-	
 	if(Move == Motion.FlyAround)
 	    ThisTransform.RotateAround(OTRAT.position, Vector3.up, RotateAroundSpeed * Time.deltaTime);
 	if(Move == Motion.Popup)
@@ -63,7 +61,7 @@ public class SimpleMoving : MonoBehaviour {
 	    ThisTransform.LookAt(PlayerT);
 	    
 	    //CallDown
-	    if(On == True && Move == Motion.Rotation && StartRotTime < RotateAroundSpeed)
+	    if(On == true && Move == Motion.Rotation && StartRotTime < RotateAroundSpeed)
 	    StartRotTime += 10*Time.deltaTime;
 	    
 	    if(On == false && Move == Motion.Rotation && StartRotTime > 0)
@@ -79,12 +77,10 @@ public class SimpleMoving : MonoBehaviour {
 	/// </summary>
 	public virtual void  Trigger (){
 
-bool True = true;
-	
 	if(CollDown == 0)
 	{
 	
-	if(On == True)
+	if(On == true)
 	On = false;
 	else
 	On = true;

@@ -40,12 +40,10 @@ public class Skills : MonoBehaviour {
     // Update is called once per frame
 	public virtual void  Update ()
 	{
-	        bool True = true;
-	
 		    if(PressDelay > 0) PressDelay --;
 
 		    // Escape closes the menu and restores normal time speed through TimeC.
-		    if(Shown == True && Input.GetKeyDown(KeyCode.Escape))
+		    if(Shown == true && Input.GetKeyDown(KeyCode.Escape))
 		    {
 		        Shown = false;
 		        TimeC.TimeSet(1);
@@ -54,8 +52,6 @@ public class Skills : MonoBehaviour {
 	
 	public virtual void OnGUI()
 	{
-	 
-	    bool True = true;
 	 
 	    if(GameStat.Showing == false)
 	    {
@@ -74,7 +70,7 @@ public class Skills : MonoBehaviour {
 	       
 	    }
 	   
-	    if(Shown == True)
+	    if(Shown == true)
 	    {
 	    GUI.DrawTexture(RamkaR, Ramka);
 	    if(GUI.Button (SkMenR, UMLang.Stats, LocalMen))

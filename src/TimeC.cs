@@ -26,8 +26,6 @@ public class TimeC : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start () {
 	
-	bool True = true;
-	
 	GameStat.CurHours = StartTime;
 	
 		// Hours 5 to 20 count as day at full light. Other hours start dim at 0.1.
@@ -44,7 +42,7 @@ public class TimeC : MonoBehaviour {
 		// Sun pitch is 15 degrees per hour from 6:00. For example, 10:00 gives 60 degrees.
 		SunPos = (GameStat.CurHours-6)*15;
 
-	    if(PausedAtStart == True)
+	    if(PausedAtStart == true)
         TimeSet(0);
         else
         TimeSet(1);

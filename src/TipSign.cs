@@ -11,7 +11,6 @@ private	Transform	ThisTranform;
 				}
 
 	void Update(){
-	var X = true;
-	if(Rotating == X)ThisTranform.Rotate(0,30 * Time.deltaTime,0);
+	if(Rotating == true)ThisTranform.Rotate(0,30 * Time.deltaTime,0);
 				}
 }

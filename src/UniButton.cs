@@ -42,14 +42,13 @@ public 	GameObject 		ObjectToSend;
 				}
 
 	 void Update(){
-		var X =true;
 		// Sizes are screen fractions; with 1920x1080 and ButtonWidth 0.2 the button is 384 px
 		// wide.
 		if(!HighInsteadWidth && !WidthInsteadHigh)ButtonRect = new Rect(Screen.width * XRect,Screen.height * InsertButtonHigh,Screen.width * ButtonWidth,Screen.height * ButtonHigh);
 		// Width scaled by screen height keeps the button's aspect ratio fixed whatever the screen
 		// shape.
-		if(HighInsteadWidth == X)ButtonRect = new Rect(Screen.width * XRect,Screen.height * InsertButtonHigh,Screen.height * ButtonWidth,Screen.height * ButtonHigh);
-		if(WidthInsteadHigh == X)ButtonRect = new Rect(Screen.width * XRect,Screen.height * InsertButtonHigh,Screen.width * ButtonWidth,Screen.width * ButtonHigh);
+		if(HighInsteadWidth == true)ButtonRect = new Rect(Screen.width * XRect,Screen.height * InsertButtonHigh,Screen.height * ButtonWidth,Screen.height * ButtonHigh);
+		if(WidthInsteadHigh == true)ButtonRect = new Rect(Screen.width * XRect,Screen.height * InsertButtonHigh,Screen.width * ButtonWidth,Screen.width * ButtonHigh);
 		
 		// Label and font size refresh only every sixth frame, so a language change shows up a few
 		// frames late.
@@ -64,7 +63,6 @@ public 	GameObject 		ObjectToSend;
 				}
 
 	 void OnGUI(){
-		var X =true;
 		GUI.depth = GUILevel;
 		// The two flags choose exact match, at-or-above, at-or-below, or always shown; a hidden
 		// button snaps back to XRectStart so it slides in again next time.
@@ -73,17 +71,17 @@ public 	GameObject 		ObjectToSend;
 			if (GameStat.MenState == AppearIfMenuStatus ) 		{HandleButton();}
 			else 												{XRect = XRectStart;}
 			}
-		if(DoNotDisappearIfMore == X && !DoNotDisappearIfLess )
+		if(DoNotDisappearIfMore == true && !DoNotDisappearIfLess )
 			{
 			if (GameStat.MenState >= AppearIfMenuStatus ) 		{HandleButton();}
 			else 												{XRect = XRectStart;}
 			}
-		if(DoNotDisappearIfLess == X && !DoNotDisappearIfMore )
+		if(DoNotDisappearIfLess == true && !DoNotDisappearIfMore )
 			{
 			if (GameStat.MenState <= AppearIfMenuStatus ) 		{HandleButton();}
 			else 												{XRect = XRectStart;}
 			}
-	if(DoNotDisappearIfLess == X && DoNotDisappearIfMore == X)	{HandleButton();}
+	if(DoNotDisappearIfLess == true && DoNotDisappearIfMore == true)	{HandleButton();}
 					}
 
  public virtual void ShowVal(string lang1, string lang2){

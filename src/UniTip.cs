@@ -26,9 +26,8 @@ private	Rect 			TipRect;
 				}	
 
 	 void Update(){
-		var X = true;
 		// Portrait mode makes the tip four times taller.
-		if(UMStats.Portrait == X ) UsingHigh = 4 * TipHigh; else UsingHigh = TipHigh;
+		if(UMStats.Portrait == true ) UsingHigh = 4 * TipHigh; else UsingHigh = TipHigh;
 		
 		// Height is scaled by screen width, not height, unlike the position.
 		TipRect = new Rect(Screen.width * InsertTipWidth,Screen.height * InsertTipHigh,Screen.width * TipWidth,Screen.width * UsingHigh);

@@ -35,14 +35,14 @@ public class UpgradeEffect : MonoBehaviour
 	{
 		// E.g. AddPerSec 5, level 4, modifier 0.5 gives 10 per second; the product is truncated
 		// toward zero.
-		RealAdd = (int)((float)AddPerSec * ((float)CoinsHandler.Item[UpgradeID] * LevelModifer));
-		if (SecCounter > (float)0)
+		RealAdd = (int)(AddPerSec * (CoinsHandler.Item[UpgradeID] * LevelModifer));
+		if (SecCounter > 0)
 		{
-			SecCounter = SecCounter - (float)1 * Time.deltaTime;
+			SecCounter = SecCounter - 1 * Time.deltaTime;
 		}
 		else
 		{
-			SecCounter = (float)1;
+			SecCounter = 1;
 			AddPoints();
 		}
 		// Only main-currency upgrades are totalled into AddPerSecAll.

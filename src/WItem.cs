@@ -56,7 +56,6 @@ private	GameObject	ItemO;
  /// DownTimer of 20 frames ignores repeated presses.
  /// </summary>
  public virtual void PlaceItem(){
-		var X = true;
 		if(DownTimer == 0)
 		{
 			if(ItemO==null)
@@ -66,7 +65,7 @@ private	GameObject	ItemO;
 				UseItem = true;
 				}else
 					{
-					if(ItemO.activeInHierarchy == X)
+					if(ItemO.activeInHierarchy == true)
 						{
 						UseItem = false;
 						ItemO.SetActive(false);
