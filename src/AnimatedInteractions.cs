@@ -7,11 +7,11 @@ public class AnimatedInteractions : MonoBehaviour {
 	bool Initialized;
 	bool IActive;
 	/// <summary>
-	/// Player and CahrCont are static and shared by all instances; the first to find the player
+	/// Player and CharCont are static and shared by all instances; the first to find the player
 	/// stores it for the rest.
 	/// </summary>
 	static public GameObject Player;
-	static public CharacterController CahrCont;
+	static public CharacterController CharCont;
 	public string AnimationName;
 	public int AnimationValue;
 	public bool ActiveUntil;
@@ -43,7 +43,7 @@ public class AnimatedInteractions : MonoBehaviour {
 		if(GameStat.ConvState == ActiveIfConversationState) {
 			GameStat.ActionCon = ActiveIfConversationState;
 			if(InteractionCamera != null) InteractionCamera.enabled = true;
-			CahrCont.enabled = false;
+			CharCont.enabled = false;
 			IActive = true;
 			Connector.AnimIntFlag = 1;
 			Connector.AnimName = AnimationName;
@@ -62,16 +62,16 @@ public class AnimatedInteractions : MonoBehaviour {
 		}
 	}
 	public virtual void Init() {
-		CahrCont = (CharacterController)Player.GetComponent(typeof(CharacterController));
+		CharCont = (CharacterController)Player.GetComponent(typeof(CharacterController));
 		InteractionPlace = transform.GetChild(0).transform;
 		// Initialized stays false while the player lacks a CharacterController, so Init is retried
 		// each frame.
-		if(CahrCont != null) Initialized = true;
+		if(CharCont != null) Initialized = true;
 	}
 	public virtual void DisableInteraction() {
 		IActive = false;
 		if(InteractionCamera != null) InteractionCamera.enabled = false;
-		CahrCont.enabled = true;
+		CharCont.enabled = true;
 		// AnimIntFlag is set to 1 again so the stop is sent as a new animation request with value
 		// 0.
 		Connector.AnimIntFlag = 1;

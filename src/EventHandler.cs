@@ -613,7 +613,7 @@ public virtual void GameSave()
  {
  GameStat.SaveGame();
  // The autosave notice is shown only when no other message is on screen.
- if (UMMessageLine.MassageTimer <= 0) {UMMessageLine.ShowMsg("Autosave", "Автосохранение");}
+ if (UMMessageLine.MessageTimer <= 0) {UMMessageLine.ShowMsg("Autosave", "Автосохранение");}
  }
 
 /// <summary>

@@ -10,9 +10,9 @@ public class UMMessageLine : MonoBehaviour
 	public GUIStyle MessageStyle;
 	public float ShowTime = 3;
 	[System.NonSerialized]
-	public static float MassageTimer;
+	public static float MessageTimer;
 	[System.NonSerialized]
-	public static string[] Massage = new string[2];
+	public static string[] Message = new string[2];
 	[System.NonSerialized]
 	public static float ShowTimeS = 3;
 
@@ -23,9 +23,9 @@ public class UMMessageLine : MonoBehaviour
 
 	public static void ShowMsg(string En, string Ru)
 	{
-		Massage[0] = En;
-		Massage[1] = Ru;
-		MassageTimer = ShowTimeS;
+		Message[0] = En;
+		Message[1] = Ru;
+		MessageTimer = ShowTimeS;
 	}
 
 	public static void ShowMsg(string Msg)
@@ -35,17 +35,17 @@ public class UMMessageLine : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (MassageTimer > 0)
+		if (MessageTimer > 0)
 		{
-			MassageTimer -= Time.unscaledDeltaTime;
+			MessageTimer -= Time.unscaledDeltaTime;
 		}
 	}
 
 	public virtual void OnGUI()
 	{
-		if (MassageTimer > 0)
+		if (MessageTimer > 0)
 		{
-			GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.05f, Screen.width * 0.8f, Screen.height * 0.08f), Massage[GameStat.Lang], MessageStyle);
+			GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.05f, Screen.width * 0.8f, Screen.height * 0.08f), Message[GameStat.Lang], MessageStyle);
 		}
 	}
 }

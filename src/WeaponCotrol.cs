@@ -7,7 +7,7 @@ using System;
 public class WeaponCotrol : MonoBehaviour
 {
 	public GameObject PlayerInteractor;
-	AudioSource SoundSrse;
+	AudioSource SoundSource;
 	public GameObject MuzzleFlash;
 	ParticleSystem ShotParticle;
 	
@@ -60,7 +60,7 @@ public class WeaponCotrol : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		SoundSrse = gameObject.AddComponent<AudioSource>();
+		SoundSource = gameObject.AddComponent<AudioSource>();
 		
 		if (MuzzleFlash!=null)
 		{
@@ -131,7 +131,7 @@ public class WeaponCotrol : MonoBehaviour
 					Weapons[Count].Hands.SetActive(true);
 					Weapons[Count].SceneObject.SetActive(true);
 					// The first frame a weapon becomes held it gets an automatic reload.
-					if (!WeaponSelected) {WeaponSelected = true; Reolad(Count);}
+					if (!WeaponSelected) {WeaponSelected = true; Reload(Count);}
 				}
 				else
 				{
@@ -164,8 +164,8 @@ public class WeaponCotrol : MonoBehaviour
 	{
 		if (Weapons[WeaponUsing].AttackSound != null)
 		{
-			SoundSrse.clip = Weapons[WeaponUsing].AttackSound;
-			SoundSrse.Play();
+			SoundSource.clip = Weapons[WeaponUsing].AttackSound;
+			SoundSource.Play();
 		}
 		ReloadTimeCount = Weapons[WeaponUsing].ReloadTime;
 		PlayerInteractor.SendMessage(Weapons[WeaponInList].SendMsg);
@@ -181,8 +181,8 @@ public class WeaponCotrol : MonoBehaviour
 			GameStat.Item[Weapons[WeaponInList].AmmoItems]--;
 			if (Weapons[WeaponUsing].AttackSound != null)
 			{
-				SoundSrse.clip = Weapons[WeaponUsing].AttackSound;
-				SoundSrse.Play();
+				SoundSource.clip = Weapons[WeaponUsing].AttackSound;
+				SoundSource.Play();
 			}
 			
 			if (ShotParticle != null) {ShotParticle.Play();}
@@ -190,7 +190,7 @@ public class WeaponCotrol : MonoBehaviour
 			ReloadTimeCount = Weapons[WeaponUsing].ReloadTime;
 			PlayerInteractor.SendMessage("Shoot", Weapons[WeaponInList].HitDamage);
 		}
-		else {Reolad(WeaponUsing);}
+		else {Reload(WeaponUsing);}
 	}
 	void CloseCombat()
 	{
@@ -199,15 +199,15 @@ public class WeaponCotrol : MonoBehaviour
 		PlayerInteractor.SendMessage("CloseCombat", Weapons[WeaponInList].HitDamage);
 		ReloadTimeCount = Weapons[WeaponUsing].ReloadTime;
 	}
-	void Reolad(int Type)
+	void Reload(int Type)
 	{
 		// Reload cooldown is twice the weapon's ReloadTime.
 		ReloadTimeCount = Weapons[WeaponUsing].ReloadTime*2;
 		
 		if (Weapons[WeaponUsing].ReloadSound != null)
 		{
-			SoundSrse.clip = Weapons[WeaponUsing].ReloadSound;
-			SoundSrse.Play();
+			SoundSource.clip = Weapons[WeaponUsing].ReloadSound;
+			SoundSource.Play();
 		}
 		
 		if (GameStat.Item[Weapons[WeaponInList].AmmoItems] > 0)

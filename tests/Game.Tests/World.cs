@@ -34,7 +34,7 @@ namespace Game.Tests
             GameStat.TimeModifer = 1;
             GameStat.ContrlSensetinity = 1;
             GameStat.PlayerCarHP = 100;
-            UMMessageLine.MassageTimer = 0;
+            UMMessageLine.MessageTimer = 0;
             Connector.MonsterKilled = 0;
         }
 
