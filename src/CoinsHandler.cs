@@ -43,7 +43,7 @@ public class CoinsHandler : MonoBehaviour
 			SaveModeS = 1;
 		}
 		CurScore = 0;
-		Count = 19;
+		Count = LevelScore.Length - 1;
 		while (Count != -1)
 		{
 			// Missing keys read as 0, so a fresh install starts with zero scores, coins and items.
