@@ -62,7 +62,7 @@ public class AnimatedInteractions : MonoBehaviour {
 		}
 	}
 	public virtual void Init() {
-		CharCont = (CharacterController)Player.GetComponent(typeof(CharacterController));
+		CharCont = Player.GetComponent<CharacterController>();
 		InteractionPlace = transform.GetChild(0).transform;
 		// Initialized stays false while the player lacks a CharacterController, so Init is retried
 		// each frame.

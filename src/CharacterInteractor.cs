@@ -94,7 +94,7 @@ public class CharacterInteractor : MonoBehaviour
 				if (hit.collider.tag == "NPC")
 				{
 					ItemType = 1;
-					((NPCTalk)hit.collider.GetComponent(typeof(NPCTalk))).ShowSign();
+					hit.collider.GetComponent<NPCTalk>().ShowSign();
 					ButtonText = UMLang.TalkT;
 					ResetScan = 5;
 				}

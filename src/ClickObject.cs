@@ -34,7 +34,7 @@ public class ClickObject : MonoBehaviour
 		}
 		ClickO = gameObject;
 		MagicanT = ClickO.transform;
-		AnimContr = (Animator)GetComponent(typeof(Animator));
+		AnimContr = GetComponent<Animator>();
 	}
 
 	public virtual void Update()

@@ -58,11 +58,11 @@ public class ClickToObject : MonoBehaviour
 		}
 		if (ExeptionRectObject[0] != null)
 		{
-			ExeptionRect[0] = ((CustomJoystick)ExeptionRectObject[0].GetComponent(typeof(CustomJoystick))).GetRect();
+			ExeptionRect[0] = ExeptionRectObject[0].GetComponent<CustomJoystick>().GetRect();
 		}
 		if (ExeptionRectObject[1] != null)
 		{
-			ExeptionRect[1] = ((CustomJoystick)ExeptionRectObject[1].GetComponent(typeof(CustomJoystick))).GetRect();
+			ExeptionRect[1] = ExeptionRectObject[1].GetComponent<CustomJoystick>().GetRect();
 		}
 	}
 

@@ -122,9 +122,9 @@ public class Connector : MonoBehaviour
 		{
 			// The prefab spawns at the origin; the real position is set later by door placement or
 			// SetPlayer.
-			GameStat.PlayerO = (GameObject)UnityEngine.Object.Instantiate(PlayerPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameStat.PlayerO = Instantiate(PlayerPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			GameStat.PlayerT = GameStat.PlayerO.transform;
-			GameStat.PlayerController = (CharacterController)GameStat.PlayerO.GetComponent(typeof(CharacterController));
+			GameStat.PlayerController = GameStat.PlayerO.GetComponent<CharacterController>();
 		}
 		CharacterInteractor.Init(2);
 		GameStat.GoingToPlacePlayer = true;

@@ -33,19 +33,19 @@ public static	int			ItemsTotal;
 			{DropCount[0] = DropCountStat;
 				// Runs from DropCountStat down to 0, which makes 5 instances for DropCountStat 4.
 				for(;DropCount[0]!=-1;DropCount[0]--)
-				{Drop_0[DropCount[0]]=(GameObject)Instantiate(Drop[0],new Vector3(0,0,0),Quaternion.identity);
+				{Drop_0[DropCount[0]]=Instantiate(Drop[0],new Vector3(0,0,0),Quaternion.identity);
 				Drop_0[DropCount[0]].SetActive(false);}
 			}
 		if(Drop[1]!= null)
 			{DropCount[1] = DropCountStat;
 				for(;DropCount[1]!=-1;DropCount[1]--)
-				{Drop_1[DropCount[1]]=(GameObject)Instantiate(Drop[1],new Vector3(0,0,0),Quaternion.identity);
+				{Drop_1[DropCount[1]]=Instantiate(Drop[1],new Vector3(0,0,0),Quaternion.identity);
 				Drop_1[DropCount[1]].SetActive(false);}
 			}
 		if(Drop[2]!= null)
 			{DropCount[2] = DropCountStat;
 				for(;DropCount[2]!=-1;DropCount[2]--)
-				{Drop_2[DropCount[2]]=(GameObject)Instantiate(Drop[2],new Vector3(0,0,0),Quaternion.identity);
+				{Drop_2[DropCount[2]]=Instantiate(Drop[2],new Vector3(0,0,0),Quaternion.identity);
 				Drop_2[DropCount[2]].SetActive(false);}
 			}
 				}

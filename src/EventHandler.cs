@@ -271,27 +271,27 @@ else
 
  // CalcPoints resets sideQuest[0] to 0, so each ending result is scored on one frame only.
  if (GameStat.sideQuest[0] == 102) {CalcPoints(0);}
- if (GameStat.sideQuest[0] == 104) {(ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Left the experiment", "Покинул эксперимент");}
- if (GameStat.sideQuest[0] == 101) {(ButtionsCl[8].GetComponent(typeof(UniButton)) as UniButton).ShowVal("SCP-1499 was lost", "SCP-1499 пропал");}
- if (GameStat.sideQuest[0] == 105) {(ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("The agent went blind and his eyes appeared in the flask.", "Агент ослеп а его глаза появились в колбе.");
+ if (GameStat.sideQuest[0] == 104) {ButtionsCl[1].GetComponent<UniButton>().ShowVal("Left the experiment", "Покинул эксперимент");}
+ if (GameStat.sideQuest[0] == 101) {ButtionsCl[8].GetComponent<UniButton>().ShowVal("SCP-1499 was lost", "SCP-1499 пропал");}
+ if (GameStat.sideQuest[0] == 105) {ButtionsCl[1].GetComponent<UniButton>().ShowVal("The agent went blind and his eyes appeared in the flask.", "Агент ослеп а его глаза появились в колбе.");
  ObjectsDep[0].SetActive(true);}
- if (GameStat.sideQuest[0] == 106) {(ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Was found after 50 years", "Вышел из двери через 50 лет");}
+ if (GameStat.sideQuest[0] == 106) {ButtionsCl[1].GetComponent<UniButton>().ShowVal("Was found after 50 years", "Вышел из двери через 50 лет");}
 
  if (GameStat.sideQuest[0] == 44) {CalcPoints(1);}
  // This runs after CalcPoints, and CalcPoints writes to the same label. Result 101 is never passed
  // to CalcPoints, so this text stays.
- if (GameStat.sideQuest[0] == 101) {(ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Survived", "Выжил");}
+ if (GameStat.sideQuest[0] == 101) {ButtionsCl[1].GetComponent<UniButton>().ShowVal("Survived", "Выжил");}
 
  // These results all show the mission as unfinished, whatever CalcPoints wrote earlier in the
  // frame.
  if (GameStat.sideQuest[0] == 102 || GameStat.sideQuest[0] == 101 || GameStat.sideQuest[0] == 105 || GameStat.sideQuest[0] == 106) {
- (ButtionsCl[8].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Not complited", "Не выполнена");
+ ButtionsCl[8].GetComponent<UniButton>().ShowVal("Not complited", "Не выполнена");
  }
 
  
- (ButtionsCl[0].GetComponent(typeof(UniButton)) as UniButton).ShowVal(GameStat.Item[27] + "/5", GameStat.Item[27] + "/5");
- (ButtionsCl[4].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Score: " + GameStat.CurrScore[0], "Счет: " + GameStat.CurrScore[0]);
- (ObjectsDep[3].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Respawns: " + GameStat.UsableItems[0], "Возрождений: " + GameStat.UsableItems[0]);
+ ButtionsCl[0].GetComponent<UniButton>().ShowVal(GameStat.Item[27] + "/5", GameStat.Item[27] + "/5");
+ ButtionsCl[4].GetComponent<UniButton>().ShowVal("Score: " + GameStat.CurrScore[0], "Счет: " + GameStat.CurrScore[0]);
+ ObjectsDep[3].GetComponent<UniButton>().ShowVal("Respawns: " + GameStat.UsableItems[0], "Возрождений: " + GameStat.UsableItems[0]);
 
  }
 
@@ -662,19 +662,19 @@ public virtual void CalcPoints(int BacePoint)
  GiveInfPoints = BacePoint;
  
  if (GiveInfPoints == 1) {
- (ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Survived", "Выжил"); 
+ ButtionsCl[1].GetComponent<UniButton>().ShowVal("Survived", "Выжил"); 
  ObjectsDep[5].SetActive(false);
  ObjectsDep[4].SetActive(true);} 
  if (GiveInfPoints == 0) 
- {(ButtionsCl[1].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Dead", "Мертв");
+ {ButtionsCl[1].GetComponent<UniButton>().ShowVal("Dead", "Мертв");
  ObjectsDep[5].SetActive(true);
  ObjectsDep[4].SetActive(false);}
 
  if (GameStat.sideQuest[15] == 0 || GameStat.sideQuest[15] == 1) 
- {(ButtionsCl[8].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Not complited", "Не выполнена");}
- if (GameStat.sideQuest[15] == 2 || GameStat.sideQuest[15] == 3) {GiveInfPoints++; (ButtionsCl[8].GetComponent(typeof(UniButton)) as UniButton).ShowVal("Complited", "Выполнена");}
+ {ButtionsCl[8].GetComponent<UniButton>().ShowVal("Not complited", "Не выполнена");}
+ if (GameStat.sideQuest[15] == 2 || GameStat.sideQuest[15] == 3) {GiveInfPoints++; ButtionsCl[8].GetComponent<UniButton>().ShowVal("Complited", "Выполнена");}
  if (GameStat.Item[27] > 4) {GiveInfPoints++;}
- (ButtionsCl[7].GetComponent(typeof(UniButton)) as UniButton).ShowVal("+ " + GiveInfPoints);
+ ButtionsCl[7].GetComponent<UniButton>().ShowVal("+ " + GiveInfPoints);
  
  // Clears the result so Update stops calling this method.
  GameStat.sideQuest[0] = 0;
@@ -738,11 +738,11 @@ public virtual void ChancheSence ()
 /// </summary>
 public virtual void SetIndicator (float Val)
  {
- if (Val == 1) {(ObjectsDep[11].GetComponent(typeof(UniButton)) as UniButton).ShowVal("██");}
- if (Val == 1.5f) {(ObjectsDep[11].GetComponent(typeof(UniButton)) as UniButton).ShowVal("████");}
- if (Val == 2) {(ObjectsDep[11].GetComponent(typeof(UniButton)) as UniButton).ShowVal("██████");}
- if (Val == 2.5f) {(ObjectsDep[11].GetComponent(typeof(UniButton)) as UniButton).ShowVal("████████");}
- if (Val == 3) {(ObjectsDep[11].GetComponent(typeof(UniButton)) as UniButton).ShowVal("██████████");}
+ if (Val == 1) {ObjectsDep[11].GetComponent<UniButton>().ShowVal("██");}
+ if (Val == 1.5f) {ObjectsDep[11].GetComponent<UniButton>().ShowVal("████");}
+ if (Val == 2) {ObjectsDep[11].GetComponent<UniButton>().ShowVal("██████");}
+ if (Val == 2.5f) {ObjectsDep[11].GetComponent<UniButton>().ShowVal("████████");}
+ if (Val == 3) {ObjectsDep[11].GetComponent<UniButton>().ShowVal("██████████");}
  }
 
 

@@ -90,7 +90,7 @@ public Texture2D DamageHitMask;
 			if(Player != null)
 			{
 			PlayerT = Player.transform;
-			PlayerCtrl = (CharacterController)Player.GetComponent (typeof(CharacterController));
+			PlayerCtrl = Player.GetComponent<CharacterController>();
 			PlayerCam = GameObject.FindWithTag("MainCamera");
 			PlayerCamT = PlayerCam.transform;
 			}

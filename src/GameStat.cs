@@ -86,7 +86,7 @@ public class GameStat : MonoBehaviour
 		if (PlayerO != null)
 		{
 			PlayerT = PlayerO.transform;
-			PlayerController = (CharacterController)PlayerO.GetComponent(typeof(CharacterController));
+			PlayerController = PlayerO.GetComponent<CharacterController>();
 		}
 	}
 

@@ -19,7 +19,7 @@ public class HidingRoof : MonoBehaviour {
 	public virtual void Start() {
 		ThisRoof = this.gameObject;
 		ThisRoofT = ThisRoof.transform;
-		MeshRe = (MeshRenderer)ThisRoofT.GetChild(0).GetComponent(typeof(MeshRenderer));
+		MeshRe = ThisRoofT.GetChild(0).GetComponent<MeshRenderer>();
 	}
 	public virtual void Update() {
 		if(Player == null ) {

@@ -39,7 +39,7 @@ public	string[]		ItemName = new string[2];
 			if(Couner >0)Couner --; else
 				{
 					Couner = 10;
-					MonsterHP = (int)((Monster)MonsterObj.GetComponent(typeof(Monster))).MonsterHPCheck();
+					MonsterHP = (int)MonsterObj.GetComponent<Monster>().MonsterHPCheck();
 						if(MonsterHP <= 0)DropItems();
 				}
 		if(ItemDropped == true)

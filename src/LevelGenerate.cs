@@ -101,7 +101,7 @@ public class LevelGenerate : MonoBehaviour {
 		MazeStartHight=GenCollection.GetComponent<GenCollection>().StartPointY;
 		Count[0]=GenCollection.GetComponent<GenCollection>().TileObjects.Length-1;
 		PlaceCorrector=new GameObject("PlaceCorrector");
-		TempObject=(GameObject)Instantiate(GenCollection.GetComponent<GenCollection>().TileObjects[0],new Vector3(0,-1000,0),Quaternion.identity);
+		TempObject=Instantiate(GenCollection.GetComponent<GenCollection>().TileObjects[0],new Vector3(0,-1000,0),Quaternion.identity);
 		//Detect object size
 		if(!DetectSize)
 		{
@@ -217,7 +217,7 @@ public class LevelGenerate : MonoBehaviour {
 		if(GenZones[DetectedZone].GeneradedObj<100)
 		{
 			GenRotation=Quaternion.Euler(0,GenRotationValue,0);
-			GenZones[DetectedZone].GeneratedObjets[GenZones[DetectedZone].GeneradedObj].GenObject=(GameObject)Instantiate(Obj,Vector3.zero,GenRotation);
+			GenZones[DetectedZone].GeneratedObjets[GenZones[DetectedZone].GeneradedObj].GenObject=Instantiate(Obj,Vector3.zero,GenRotation);
 			GenZones[DetectedZone].GeneratedObjets[GenZones[DetectedZone].GeneradedObj].PositionX=x;
 			GenZones[DetectedZone].GeneratedObjets[GenZones[DetectedZone].GeneradedObj].PositionZ=z;
 			GenZones[DetectedZone].GeneratedObjets[GenZones[DetectedZone].GeneradedObj].Type=Ty;
@@ -276,7 +276,7 @@ public class LevelGenerate : MonoBehaviour {
 		TileObjectsGen[TileObjectsInUse]=GenCollection.GetComponent<GenCollection>().TileObjects[Count[0]];
 		// A temporary copy is made far below the world only to read its ObjectInfo, and it is
 		// destroyed at the end.
-		TempObject=(GameObject)Instantiate(TileObjectsGen[TileObjectsInUse],new Vector3(0,-1000,0),Quaternion.identity);
+		TempObject=Instantiate(TileObjectsGen[TileObjectsInUse],new Vector3(0,-1000,0),Quaternion.identity);
 		ObjetsStandart[TileObjectsInUse]=new ObjectToGenerate();
 		
 		ObjetsStandart[TileObjectsInUse].Distance=TempObject.GetComponent<ObjectInfo>().Distance;

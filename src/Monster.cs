@@ -25,8 +25,8 @@ public class Monster : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Controller = (CharacterController)GetComponent(typeof(CharacterController));
-		Scanner = (WaypointScanner)GetComponent(typeof(WaypointScanner));
+		Controller = GetComponent<CharacterController>();
+		Scanner = GetComponent<WaypointScanner>();
 		InBattleScene = FindObjectsOfType(typeof(TurnBasedBattle)).Length > 0;
 		if (Scanner != null)
 		{
@@ -115,7 +115,7 @@ public class Monster : MonoBehaviour
 	void Arrive()
 	{
 		// Target is cleared first: the waypoint answers at once with FindNextWaypoint.
-		AdvansedWaypoint Waypoint = (AdvansedWaypoint)Target.GetComponent(typeof(AdvansedWaypoint));
+		AdvansedWaypoint Waypoint = Target.GetComponent<AdvansedWaypoint>();
 		Target = null;
 		if (Waypoint != null)
 		{

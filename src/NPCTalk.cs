@@ -60,10 +60,10 @@ public class NPCTalk : MonoBehaviour {
 		if(StartConversation != null)
 			{
 				// A linked conversation object overrides ConversationStateIfTalk.
-				GameStat.ConvState = ((ReplyAndAnswers)StartConversation.GetComponent(typeof(ReplyAndAnswers))).GetID();
+				GameStat.ConvState = StartConversation.GetComponent<ReplyAndAnswers>().GetID();
 				
 				if(SameMenState == true)
-					GameStat.MenState = ((ReplyAndAnswers)StartConversation.GetComponent(typeof(ReplyAndAnswers))).GetID();
+					GameStat.MenState = StartConversation.GetComponent<ReplyAndAnswers>().GetID();
 			}
 		else
 			{

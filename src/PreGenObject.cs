@@ -129,7 +129,7 @@ public class PreGenObject : MonoBehaviour
 			PlaceCorrector = new GameObject("PlaceCorrector");
 
 			if (ShowAnEditor == null) {
-				ShowAnEditor = Instantiate(GenObject, Vector3.zero, Quaternion.identity) as GameObject;
+				ShowAnEditor = Instantiate(GenObject, Vector3.zero, Quaternion.identity);
 				ShowAnEditor.transform.rotation = Quaternion.Euler(0, Rotation, 0);
 				ShowAnEditor.tag = "EditorOnly";
 			}

@@ -59,7 +59,7 @@ public GameObject[] Variants = new GameObject[10];
 					
 					Variants[RandomVal].SetActive(true);
 					
-					GameStat.ConvState = ((ReplyAndAnswers)Variants[RandomVal].GetComponent(typeof(ReplyAndAnswers))).GetID();
+					GameStat.ConvState = Variants[RandomVal].GetComponent<ReplyAndAnswers>().GetID();
 					if(ReplyChosen == true)
 					{
 						PlayerPrefs.SetInt("RandRepCheck",RandomVal);
@@ -70,7 +70,7 @@ public GameObject[] Variants = new GameObject[10];
 			{
 				// While the reply stays chosen, the conversation state keeps being forced to that
 				// variant's ID.
-				GameStat.ConvState = ((ReplyAndAnswers)Variants[RandomVal].GetComponent(typeof(ReplyAndAnswers))).GetID();
+				GameStat.ConvState = Variants[RandomVal].GetComponent<ReplyAndAnswers>().GetID();
 			}
 		}
 		else

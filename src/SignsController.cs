@@ -9,7 +9,7 @@ public	static GameObject 	SignObjectS;
 public	static int		Timer;
 
 	void Start(){
-	SignObjectS = (GameObject)Instantiate(SignObject,Vector3.zero,Quaternion.identity);
+	SignObjectS = Instantiate(SignObject,Vector3.zero,Quaternion.identity);
 	SignObjectS.SetActive(false);
 			}
 

@@ -15,7 +15,7 @@ public class UMSounds : MonoBehaviour
 	public virtual void Awake()
 	{
 		SoundsS = Sounds;
-		Source = (AudioSource)GetComponent(typeof(AudioSource));
+		Source = GetComponent<AudioSource>();
 		if (Source == null)
 		{
 			Source = gameObject.AddComponent<AudioSource>();

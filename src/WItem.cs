@@ -60,7 +60,7 @@ private	GameObject	ItemO;
 		{
 			if(ItemO==null)
 				{
-				ItemO = (GameObject)Instantiate(ItemPrefab, PlaceForItemO.transform.position, PlaceForItemO.transform.rotation);
+				ItemO = Instantiate(ItemPrefab, PlaceForItemO.transform.position, PlaceForItemO.transform.rotation);
 				ItemO.transform.parent = PlaceForItemO.transform;
 				UseItem = true;
 				}else
