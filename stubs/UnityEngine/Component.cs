@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, written for this build: the base of everything attached to a GameObject.
-using System;
 
 namespace UnityEngine
 {
@@ -27,11 +26,6 @@ namespace UnityEngine
         {
             get { return owner.tag; }
             set { owner.tag = value; }
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
         }
 
         public T GetComponent<T>()
