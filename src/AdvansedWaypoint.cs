@@ -96,8 +96,8 @@ public	bool				EscapePoint;
  public virtual 	void CheckClose(){
 	if(PointsCount-1 <= AdvWay.Length && PointsCount > -1)
 		if(AdvWay[PointsCount] != null)
-			if(!(Vector3.Distance(AdvWay[PointsCount].transform.position,this.transform.position) >= DistToAdv+1))
-				if(!(Vector3.Distance(AdvWay[PointsCount].transform.position,this.transform.position) <= 1))
+			if(Vector3.Distance(AdvWay[PointsCount].transform.position,this.transform.position) < DistToAdv+1)
+				if(Vector3.Distance(AdvWay[PointsCount].transform.position,this.transform.position) > 1)
 					{
 						this.gameObject.transform.LookAt(AdvWay[PointsCount].transform);
 						forward = this.gameObject.transform.TransformDirection(Vector3.forward);

@@ -46,7 +46,7 @@ public	string[]		ItemName = new string[2];
 			{
 			DistTP = Vector3.Distance (PlayerT.position, MonsterObjT.position);
 			// Pickup happens within 0.6 units of the monster's position, not the drop's position.
-			if(!(DistTP >= 0.6f))
+			if(DistTP < 0.6f)
 				{
 				InventoryUP.GiveItem(1,ItenToGive,ItemName[GameStat.Lang]);
 				ItemDropped=false;

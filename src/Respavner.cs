@@ -36,12 +36,12 @@ public int					TargetQuestState;
 				}
 
 	 void Update(){
-		if(!(TimerP <=0))
+		if(TimerP > 0)
 			TimerP -= 1 * Time.deltaTime;else if(CanResp == false)CanResp = true;
 			
 		DistRtoP = Vector3.Distance(PlayerT.position , RespT.position);
 		// Spawning only outside MinDistance keeps monsters from appearing in view of the player.
-		if(!(DistRtoP <= MinDistance))
+		if(DistRtoP > MinDistance)
 			{
 			if(CanResp == true && GameStat.MaxMonsters > 0)
 			{

@@ -39,7 +39,7 @@ private	Rect 			TipRect;
 		{	
 		// The timer counts down only while the tip is on screen, once a frame at the repaint
 		// event: 3 units at 0.3 per second is about 10 seconds.
-		if(TipShown == false && !(TipTimer <= 0	))
+		if(TipShown == false && TipTimer > 0)
 			{
 			// TipState 0 means the tip is keyed to menu state and AdditionalParameter; any other
 			// value keys it to GameStat.TipState.

@@ -47,7 +47,7 @@ public string[] 			LocationIsVisitedTxt= new string[2];
 		}else
 			{
 				Dist = Vector3.Distance (PlayerT.position, ThisWarpPointT.position);
-				if(!(Dist >= 3))
+				if(Dist < 3)
 					{
 					if(InClose == false)
 						{
