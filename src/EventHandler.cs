@@ -75,8 +75,8 @@ public virtual bool InflSpend(int Amount)
  bool Spent = false;
  // Comparing against Amount - 1 means "balance >= Amount". A balance of 5 can pay 5 and ends at 0.
  // An Amount of 0 succeeds whenever the balance is not negative.
- if ((GameStat.CoinsTotal[1] > (Amount - 1))) 
- {GameStat.CoinsTotal[1] = (GameStat.CoinsTotal[1] - Amount);
+ if (GameStat.CoinsTotal[1] > Amount - 1) 
+ {GameStat.CoinsTotal[1] = GameStat.CoinsTotal[1] - Amount;
  CoinsHandler.SaveCoins(1); Spent = true;
  }
  else
@@ -414,7 +414,7 @@ else
 
  if (GameStat.ConvState == 24156741 && GameStat.mainQuest[3] == 0) {GameStat.mainQuest[3] = 1;
  GameStat.CurrScore[0] = GameStat.CurrScore[0] + 1;}
- if ((GameStat.mainQuest[3] < 3 && GameStat.ConvState == 45546156)) 
+ if (GameStat.mainQuest[3] < 3 && GameStat.ConvState == 45546156) 
  {GameStat.mainQuest[3] = 3;}
 
  if (GameStat.ConstantItems[1] > 0) {ObjectsDep[4].SetActive(true);} else {ObjectsDep[4].SetActive(false);}

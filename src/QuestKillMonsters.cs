@@ -110,7 +110,7 @@ public class QuestKillMonsters : MonoBehaviour {
 	    	   {
 	    	   // Throws if a Monster-tagged object has no Monster component or an empty
 	    	   // MonsterName array.
-	    	   if((Monsters[I].GetComponent<Monster>().MonsterName[0]) == MonsterName)
+	    	   if(Monsters[I].GetComponent<Monster>().MonsterName[0] == MonsterName)
 	    	   Monsters[I].SendMessage("MonsterCheck");
 	    	   }
 	    	   
